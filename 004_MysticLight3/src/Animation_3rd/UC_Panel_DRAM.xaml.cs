@@ -1,0 +1,26 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+using SyncData;
+using System.Resources;
+
+
+
+namespace MysticLight3.Animation_3rd
+{
+    /// <summary>
+    /// UC_Panel_DRAM.xaml 的互動邏輯
+    /// </summary>
+    public partial class UC_Panel_DRAM : UserControl
+    {
+        /// <summary>
+        /// This panel exposes no SetStyleEffect method, so callers cannot set its effect or colour.
+        /// </summary>
+        public UC_Panel_DRAM()
+        {
+            InitializeComponent();
+        }
+    }
+}

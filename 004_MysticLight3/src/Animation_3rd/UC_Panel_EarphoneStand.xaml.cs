@@ -1,0 +1,23 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+using SyncData;
+using System.Resources;
+
+namespace MysticLight3.Animation_3rd
+{
+    /// <summary>
+    /// UC_Panel_EarphoneStand.xaml 的互動邏輯
+    /// </summary>
+    public partial class UC_Panel_EarphoneStand : UserControl
+    {
+        public UC_Panel_EarphoneStand()
+        {
+            // This panel exposes no SetStyleEffect method, so callers cannot set its effect or
+            // colour.
+            InitializeComponent();
+        }
+    }
+}

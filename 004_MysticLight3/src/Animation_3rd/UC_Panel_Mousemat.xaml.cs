@@ -1,0 +1,20 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media.Animation;
+
+namespace MysticLight3.Animation_3rd
+{
+    /// <summary>
+    /// UC_Panel_Mousemat.xaml 的互動邏輯
+    /// </summary>
+    public partial class UC_Panel_Mousemat : UserControl
+    {
+        /// <summary>
+        /// Outline-only panel with no effect method.
+        /// </summary>
+        public UC_Panel_Mousemat()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,17 @@
+namespace MysticLight3.Animation_VGA
+{
+    /// <summary>
+    /// UC_Panel_1080Ti_Gaming_Front.xaml 的互動邏輯
+    /// </summary>
+    public partial class UC_Panel_1080Ti_Gaming_Front : System.Windows.Controls.UserControl, System.Windows.Markup.IComponentConnector
+    {
+        /// <summary>
+        /// 建構子
+        /// </summary>
+        public UC_Panel_1080Ti_Gaming_Front()
+        {
+            // Only loads the XAML view holding the vga_front canvas; nothing else runs here.
+            this.InitializeComponent();
+        }
+    }
+}
