@@ -23,6 +23,7 @@ using System.Windows;
 // COM, set the ComVisible attribute to true on that type.
 [assembly: ComVisible(false)]
 
+#if !MONO // Mono has no PresentationFramework: this attribute would stop it from reading InternalsVisibleTo
 [assembly: ThemeInfo(
     ResourceDictionaryLocation.None, 
    //(used if a resource is not found in the page,
@@ -31,3 +32,6 @@ using System.Windows;
    //(used if a resource is not found in the page, 
     // app, or any theme specific resource dictionaries)
 )]
+#endif
+
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("MysticLight.Tests")]
