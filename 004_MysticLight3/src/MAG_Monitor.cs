@@ -1,5 +1,4 @@
 using System;
-using PelravelCommanAPI;
 using PelravelHid;
 
 namespace MysticLight3

@@ -872,14 +872,14 @@ namespace MysticLight3
                 mColorSelection = (int)Enum_ColorSelection.UserDefined;
             }
 
-            FeatureData[LEDArea] = (byte)mLightingMode;
+            FeatureData[mLEDArea] = (byte)mLightingMode;
             // Bit 7 of the style byte is kept because for OnboardLED (74) this is byte 78, whose
             // bit 7 is the Combine JRGB flag. Worked: brightness 5 with speed High (2) gives (5 <<
             // 2) | 2 = 0x16, plus whatever bit 7 already held.
-            mTemp = (byte)((FeatureData[LEDArea + 4] & 0x80) | (mBrightness << 2) | mSpeed);
-            FeatureData[LEDArea + 4] = mTemp;
+            mTemp = (byte)((FeatureData[mLEDArea + 4] & 0x80) | (mBrightness << 2) | mSpeed);
+            FeatureData[mLEDArea + 4] = mTemp;
 
-            SetBitValue(ref FeatureData[LEDArea + 8], 7, mColorSelection);
+            SetBitValue(ref FeatureData[mLEDArea + 8], 7, mColorSelection);
         }
 
         /// <summary>
