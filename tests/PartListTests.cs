@@ -46,11 +46,13 @@ namespace MysticLight.Tests
             Directory.CreateDirectory(folder);
             File.Copy(Path.Combine(shipped, "PartList.txt"), Path.Combine(folder, "PartList.txt"));
             Class_INI.DirPath = folder;
+            CLEDParser.Reload();
         }
 
         public void Dispose()
         {
             Class_INI.DirPath = shipped;
+            CLEDParser.Reload();
             Directory.Delete(folder, true);
         }
 

@@ -34,8 +34,15 @@ namespace MLModule
         }
 
         /// <summary>
+        /// The saved line of each part as the device side last took it, by the part's identity,
+        /// so GetFocusIndex finds what the UI or an SDK client has saved since.
+        /// </summary>
+        private static Dictionary<string, string> Applied = Snapshot(List_PartItem);
+
+        /// <summary>
         /// Stores the list in the data file. The UI side passes true, the SDK handler false; both
-        /// store the same list.
+        /// store the same list. The stored parts of devices not found at this start stay in the
+        /// file after the list, for a later start that finds them.
         /// </summary>
         public static void SaveData(bool bUI)
         {
@@ -43,12 +50,16 @@ namespace MLModule
             lines.Add(Columns);
             foreach (PartItem item in List_PartItem)
                 lines.Add(Format(item));
+            foreach (PartItem item in Load())
+                if (!List_PartItem.Exists(x => x.MainDevice == item.MainDevice))
+                    lines.Add(Format(item));
             File.WriteAllLines(DataFile, lines);
         }
 
         /// <summary>
-        /// Reads the data file after the other side has saved it: each part whose stored settings
-        /// differ from the list takes them, and the indexes of those parts are returned in order.
+        /// Reads the data file after the UI or an SDK client has saved it: each part whose stored
+        /// settings changed since the device side last took them takes them, and the indexes of
+        /// those parts are returned in order.
         /// </summary>
         public static List<int> GetFocusIndex
         {
@@ -56,24 +67,43 @@ namespace MLModule
             {
                 List<PartItem> saved = Load();
                 List<int> focus = new List<int>();
-                for (int i = 0; i < saved.Count; i++)
+                for (int i = 0; i < List_PartItem.Count; i++)
                 {
-                    if (i >= List_PartItem.Count)
-                        List_PartItem.Add(saved[i]);
-                    else if (Format(saved[i]) != Format(List_PartItem[i]))
-                    {
-                        // The fields are copied, so a part held elsewhere sees the new settings.
-                        foreach (FieldInfo field in typeof(PartItem).GetFields())
-                            field.SetValue(List_PartItem[i], field.GetValue(saved[i]));
-                    }
-                    else
+                    PartItem part = saved.Find(x => Key(x) == Key(List_PartItem[i]));
+                    string last;
+                    if (part == null || (Applied.TryGetValue(Key(part), out last) && last == Format(part)))
                         continue;
+                    Applied[Key(part)] = Format(part);
+                    // The fields are copied, so a part held elsewhere sees the new settings.
+                    part.Index = i;
+                    foreach (FieldInfo field in typeof(PartItem).GetFields())
+                        field.SetValue(List_PartItem[i], field.GetValue(part));
                     focus.Add(i);
                 }
-                if (List_PartItem.Count > saved.Count)
-                    List_PartItem.RemoveRange(saved.Count, List_PartItem.Count - saved.Count);
                 return focus;
             }
+        }
+
+        /// <summary>
+        /// Reads the parts from the data file and takes them as applied.
+        /// </summary>
+        internal static void Reload()
+        {
+            List_PartItem = Load();
+            Applied = Snapshot(List_PartItem);
+        }
+
+        private static string Key(PartItem item)
+        {
+            return item.MainDevice + "|" + item.ShowName + "|" + string.Join(",", item.ExtendParameter1);
+        }
+
+        private static Dictionary<string, string> Snapshot(List<PartItem> list)
+        {
+            Dictionary<string, string> lines = new Dictionary<string, string>();
+            foreach (PartItem item in list)
+                lines[Key(item)] = Format(item);
+            return lines;
         }
 
         internal static List<PartItem> Load()

@@ -9,6 +9,7 @@ namespace MysticLight3
     {
         private void Application_Startup(object sender, StartupEventArgs e)
         {
+            NORMEDEX.App.Start();
         }
     }
 }

@@ -4,23 +4,10 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 
-using NORMEDEX.MB;
-using NORMEDEX.Keyboard;
-using NORMEDEX.Keyboard_V2;
-using NORMEDEX.Headset;
-using NORMEDEX.Mouse;
-using NORMEDEX.MicPhone;
-using NORMEDEX.Headset_RGB;
-using NORMEDEX.DDR4_VIGOR;
-using NORMEDEX.VGA;
-using NORMEDEX.MAG;
-using NORMEDEX.SLI;
-using NORMEDEX.Panel;
 
 using Microsoft.Win32;
 using System.Management;
 using System.Threading;
-using NORMEDEX.Gaming_Peripheral;
 
 
 using SyncData;

@@ -2,6 +2,7 @@ using System;
 using System.Management;
 using System.Collections.Generic;
 using System.Windows;
+using MysticLight3;
 
 namespace NORMEDEX
 {

@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using MLModule;
+using MysticLight3;
+
+namespace NORMEDEX
+{
+    /// <summary>
+    /// The device side: the state its handlers share, and its start. MysticLight3.App runs Start
+    /// before it shows the main window.
+    /// </summary>
+    internal static class App
+    {
+        internal static CControl main_control = null;
+        internal static CAllSync_Handler allsync_handler = null;
+
+        // The lighting controllers found at start; null when absent.
+        internal static PELRAVEL_7B10Led Device_7B10 = null;
+        internal static Nuvoton_7B12_MCU Device_7B12 = null;
+        internal static Nuvoton_7B16_MCU Device_7B16 = null;
+        internal static PELRAVEL_B926_LED Device_B926 = null;
+
+        /// <summary>
+        /// The parts the last SDK or UI change applies to; the first is reset on the device.
+        /// </summary>
+        internal static List<int> List_FocusIndex = new List<int>();
+        /// <summary>
+        /// True while one style runs synced over all parts.
+        /// </summary>
+        internal static bool bAllSyncSet = false;
+
+        // What the OLED screens show of the system; empty where nothing here supplies it.
+        internal static string CPU_Name = "";
+        internal static string VGA_Name = "";
+        internal static string manu = "";
+        internal static string ddrSize = "";
+        internal static string ddrMaxWidth = "";
+        internal static int iApacerIndex = 0;
+
+        internal static CultureInfo CultureInfoUS = new CultureInfo("en-US");
+
+        /// <summary>
+        /// Finds the lighting controllers, keeps the parts of the devices found, then starts the
+        /// device control and the all-sync handler.
+        /// </summary>
+        internal static void Start()
+        {
+            if (PELRAVEL_7B10Led.Is7B10Connected())
+            {
+                Device_7B10 = new PELRAVEL_7B10Led();
+                Device_7B10.Init();
+            }
+            if (Nuvoton_7B12_MCU.IsDeviceConnect("MS-7B12"))
+            {
+                Device_7B12 = new Nuvoton_7B12_MCU();
+                Device_7B12.Init();
+                Device_7B12.InitData();
+            }
+            if (Nuvoton_7B16_MCU.IsDeviceConnect())
+            {
+                Device_7B16 = new Nuvoton_7B16_MCU();
+                Device_7B16.Init();
+            }
+            if (PELRAVEL_B926_LED.IsDeviceConnect())
+            {
+                Device_B926 = new PELRAVEL_B926_LED();
+                Device_B926.Init();
+            }
+
+            main_control = new CControl();
+            CLEDParser.List_PartItem.RemoveAll(item => !main_control.IsDevicePresent(item));
+            for (int i = 0; i < CLEDParser.List_PartItem.Count; i++)
+                CLEDParser.List_PartItem[i].Index = i;
+            main_control.Start();
+
+            allsync_handler = new CAllSync_Handler();
+        }
+
+        /// <summary>
+        /// Takes the focused parts out of the synced styles, so each runs its own style again, and
+        /// saves the synced lists without them.
+        /// </summary>
+        internal static void SynchronizeApplyAllEffectData()
+        {
+            allsync_handler.StopAllSyncThread();
+            allsync_handler.ChangeAllLists(List_FocusIndex, -1);
+            allsync_handler.SaveProfile("ML3.cfg", false);
+            foreach (int index in List_FocusIndex)
+                CLEDParser.List_PartItem[index].LEDEffect = true;
+            allsync_handler.StartAllSyncThread();
+        }
+    }
+}
