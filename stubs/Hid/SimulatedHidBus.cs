@@ -1,7 +1,8 @@
 // Stand-in for the USB HID bus that the outside libraries PelravelHid and MsiHid (HID_Basic) reach.
 // No device can be reached here, so the bus is simulated: a device is present once attached with its
 // vendor id, product id and instance; it keeps the feature reports set on it under their report ids
-// and the output reports written to it in order, and gives back the input reports queued on it.
+// and the output reports written to it in order, and gives back the input reports queued on it and,
+// for a device that answers requests, the feature reports queued on it.
 // The two selector arguments that callers pass between the ids and the instance are not modelled.
 using System;
 using System.Collections.Generic;
@@ -23,6 +24,11 @@ namespace Stubs.Hid
         public readonly List<byte[]> OutputReports = new List<byte[]>();
         /// <summary>The input reports the device has to send, read one per ReadDeviceInput.</summary>
         public readonly Queue<byte[]> InputReports = new Queue<byte[]>();
+        /// <summary>
+        /// The answers of a device that answers the requests set on it: read one per GetFeature,
+        /// before the feature report it holds.
+        /// </summary>
+        public readonly Queue<byte[]> FeatureAnswers = new Queue<byte[]>();
 
         internal SimulatedHidDevice(int vendorId, int productId, int instance)
         {
@@ -132,14 +138,21 @@ namespace Stubs.Hid
             return SetFeature(handle, data, (long)length);
         }
 
-        /// <summary>Fills data with what the device holds for the report id in data[0]; fails when it holds none.</summary>
+        /// <summary>
+        /// Fills data with the device's next queued answer, else with what it holds for the report
+        /// id in data[0]; fails when it has neither.
+        /// </summary>
         public static int GetFeature(IntPtr handle, byte[] data, long length)
         {
             lock (SimulatedHidBus.Devices)
             {
                 SimulatedHidDevice device = Find(handle);
                 byte[] report;
-                if (device == null || !device.FeatureReports.TryGetValue(data[0], out report))
+                if (device != null && device.FeatureAnswers.Count > 0)
+                {
+                    report = device.FeatureAnswers.Dequeue();
+                }
+                else if (device == null || !device.FeatureReports.TryGetValue(data[0], out report))
                 {
                     return 0;
                 }
