@@ -41,8 +41,9 @@ namespace NORMEDEX
         internal static CultureInfo CultureInfoUS = new CultureInfo("en-US");
 
         /// <summary>
-        /// Finds the lighting controllers, keeps the parts of the devices found, then starts the
-        /// device control and the all-sync handler.
+        /// Finds the lighting controllers, keeps the parts of the devices found and reads the
+        /// lighting stored in the peripherals, then starts the device control and the all-sync
+        /// handler.
         /// </summary>
         internal static void Start()
         {
@@ -72,6 +73,8 @@ namespace NORMEDEX
             CLEDParser.List_PartItem.RemoveAll(item => !main_control.IsDevicePresent(item));
             for (int i = 0; i < CLEDParser.List_PartItem.Count; i++)
                 CLEDParser.List_PartItem[i].Index = i;
+            // The keyboards, mice and headsets found keep their own lighting: it is read into their parts.
+            Multimedia.LoadProfile();
             main_control.Start();
 
             allsync_handler = new CAllSync_Handler();
