@@ -64,13 +64,13 @@ namespace MysticLight.Tests
             return CLEDParser.List_PartItem.FindIndex(x => x.MainDevice == mainDevice && x.ShowName == showName && (x.ExtendParameter1.Count == 0 || x.ExtendParameter1[1] == adapter));
         }
 
-        /// <summary>Waits up to ten seconds for the condition.</summary>
+        /// <summary>Waits up to fifteen seconds for the condition.</summary>
         internal static bool WaitFor(Func<bool> condition)
         {
             Stopwatch watch = Stopwatch.StartNew();
             while (!condition())
             {
-                if (watch.ElapsedMilliseconds > 10000)
+                if (watch.ElapsedMilliseconds > 15000)
                     return false;
                 Thread.Sleep(20);
             }

@@ -434,6 +434,17 @@ namespace MysticLight3
         /// block bytes also carry device and sync fields (61, 62, 72, 78, 82), so each writer must
         /// keep the bits it does not own.
         /// </summary>
+        /// <summary>
+        /// The board's lighting layout: its areas and the lights in each, as the SDK lists them.
+        /// </summary>
+        internal DeviceData.LedDeviceData DeviceData = new DeviceData.MB.NuvotonMCU_7B10();
+
+        /// <summary>
+        /// Progress of Set_OLED_UploadGIF: the file's size and the bytes sent so far.
+        /// </summary>
+        public int GIFLenth = 0;
+        public int UpdateIndex = 0;
+
         public byte[] FeatureData = new byte[] {   0x52,
                                             0x01,0xFF,0x00,0x00,0x28,0x00,0xFF,0x00,0x80,0x00,
                                             0x01,0xFF,0x00,0x00,0x28,0x00,0xFF,0x00,0x80,0x00,
@@ -1533,6 +1544,8 @@ namespace MysticLight3
             {
                 return false;
             }
+            GIFLenth = iSize;
+            UpdateIndex = 0;
             outBuff[0] = 0xD0;
             outBuff[1] = 0xC0;
             // The size goes out little-endian in bytes 2-5: 10000 bytes (0x2710) is sent as 10 27
@@ -1572,6 +1585,7 @@ namespace MysticLight3
                 Array.Copy(buffer, index, outBuff, 2, writeSize);
 
                 index += writeSize;
+                UpdateIndex = index;
                 Return &= PelravelHid.HID_Basic.WriteDeviceOutput(device, outBuff, (ulong)outBuff.Length);
                 if (Return != 1)
                 {
@@ -1597,6 +1611,46 @@ namespace MysticLight3
 
             return true;
         }//End of Set_OLED_UploadGIF
+
+        /// <summary>
+        /// Whether the board's lights can be set one by one: it has a layout of them.
+        /// </summary>
+        public bool IsPerLEDSupport()
+        {
+            return DeviceData.LedAreaCount > 0;
+        }
+
+        /// <summary>
+        /// Puts every area into direct control, where the lights show what Set_PerLed_Index sends.
+        /// </summary>
+        public bool Set_SwitchToPerLEDMode()
+        {
+            foreach (Enum_LEDArea area in Enum.GetValues(typeof(Enum_LEDArea)))
+                FeatureData[(int)area] = (byte)Enum_LightingMode.JRainbow;
+            return Set_SendLedSetting(false);
+        }
+
+        /// <summary>
+        /// Sends lights one by one: each row of leds is index, R, G, B. One 64-byte output report
+        /// carries the button (area kind), the device on it, the count and up to 15 lights.
+        /// </summary>
+        public bool Set_PerLed_Index(byte button, byte deviceIndex, byte[,] leds)
+        {
+            int Return = 1;
+            for (int first = 0; first < leds.GetLength(0); first += 15)
+            {
+                byte[] outBuff = new byte[OLEDDataLength];
+                int count = Math.Min(15, leds.GetLength(0) - first);
+                outBuff[0] = (byte)PelravelHid.HID_Basic.ReportId.RPT_ID_LED;
+                outBuff[1] = button;
+                outBuff[2] = deviceIndex;
+                outBuff[3] = (byte)count;
+                for (int i = 0; i < count * 4; i++)
+                    outBuff[4 + i] = leds[first + i / 4, i % 4];
+                Return &= PelravelHid.HID_Basic.WriteDeviceOutput(device, outBuff, (ulong)outBuff.Length);
+            }
+            return Return == 1;
+        }
 
         #endregion
     }

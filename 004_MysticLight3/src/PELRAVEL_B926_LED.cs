@@ -429,6 +429,29 @@ namespace MysticLight3
             FeatureData[48] = B;
         }
 
+        /// <summary>
+        /// Sets one area's block only (LEDArea is its Enum_LEDArea offset), in the layout the
+        /// six-argument Set_StyleSetting writes; nothing is sent until Set_SendLedSetting.
+        /// </summary>
+        public void Set_StyleSetting(byte LEDArea, byte LightingMode, byte R, byte G, byte B, byte Speed, byte Brightness, byte ColorSelection)
+        {
+            FeatureData[0] = (byte)PelravelHid.HID_Basic.ReportId.RPT_ID_LED;
+            FeatureData[LEDArea] = Math.Min(LightingMode, (byte)31);
+            FeatureData[LEDArea + 1] = FeatureData[LEDArea + 5] = R;
+            FeatureData[LEDArea + 2] = FeatureData[LEDArea + 6] = G;
+            FeatureData[LEDArea + 3] = FeatureData[LEDArea + 7] = B;
+            FeatureData[LEDArea + 4] = (byte)(Math.Min(Brightness, (byte)10) << 0x2 | Math.Min(Speed, (byte)2));
+            SetBitValue(ref FeatureData[LEDArea + 8], 0x7, Math.Min(ColorSelection, (byte)1));
+        }
+
+        /// <summary>
+        /// Whether the onboard lights follow the Board area (bit 0 of its flag byte).
+        /// </summary>
+        public void Set_BoardSyncSetting(bool OnboardSync)
+        {
+            SetBitValue(ref FeatureData[(int)Enum_LEDArea.Board + 8], 0x0, OnboardSync ? (int)Enum_OnboardSync.Sync : (int)Enum_OnboardSync.UnSync);
+        }
+
         public void Set_DefaultData()
         {
             Set_StyleSetting((byte)Enum_LightingMode.PELRAVELRainbow, 255, 0, 0, (byte)Enum_Speed.Low, (byte)Enum_Brightness.Level_100);

@@ -1,4 +1,5 @@
-// Stand-in for the graphics-card libraries: Class_NDA (calls to NVIDIA cards), and Class_NDA_FN /
+// Stand-in for the graphics-card libraries: Class_NDA and Class_ADL (calls to NVIDIA and AMD
+// cards), and Class_NDA_FN /
 // Class_ADL_FN (the NVIDIA and AMD backends of Class_Fun_VGA). No card can be reached here: the
 // cards are simulated in SimulatedGpu.Cards (none unless a test adds some), the calls give back
 // their readings, and every setting sent is kept in Stubs.Sent.
@@ -40,7 +41,14 @@ public static class Class_NDA
     public static void NDA_GetGraphicsInfo(int adapter, out NDA_GraphicsInfo info) { info = SimulatedGpu.Card(adapter); }
     public static void NDA_GetFanRPM(int adapter, int fan, out int rpm) { rpm = SimulatedGpu.Card(adapter).FanRPM; }
     public static void NDA_Nu_SetShowPage(int adapter, byte enable, int pages) { Sent.Add("Class_NDA.NDA_Nu_SetShowPage", adapter, enable, pages); }
-    public static void NDA_Nu_SetAllShowInfo(int adapter, int fanRPM, int temperature, int gpuClock, int memoryClock) { Sent.Add("Class_NDA.NDA_Nu_SetAllShowInfo", adapter, fanRPM, temperature, gpuClock, memoryClock); }
+    /// <summary>The readings last sent to each card's OLED (fan RPM, temperature, GPU and memory clock).</summary>
+    public static readonly Dictionary<int, int[]> ShownInfo = new Dictionary<int, int[]>();
+
+    public static void NDA_Nu_SetAllShowInfo(int adapter, int fanRPM, int temperature, int gpuClock, int memoryClock)
+    {
+        lock (ShownInfo)
+            ShownInfo[adapter] = new[] { fanRPM, temperature, gpuClock, memoryClock };
+    }
 
     /// <summary>Sends the file; the progress counts its bytes.</summary>
     public static void NDA_Nu_UploadGif(int adapter, string file)
@@ -64,6 +72,17 @@ public static class Class_NDA
     public static void NDA_SetIlluminationParmColor_RGB(int adapter, int cmd, int led, int ontime, int offtime, int time, int darktime, int bright, int duty, int r, int g, int b, bool one)
     {
         Sent.Add("Class_NDA.NDA_SetIlluminationParmColor_RGB", adapter, cmd, led, ontime, offtime, time, darktime, bright, duty, r, g, b, one);
+    }
+}
+
+/// <summary>
+/// Calls to AMD cards.
+/// </summary>
+public static class Class_ADL
+{
+    public static void ADL_SetIlluminationParm_RGB(int adapter, int cmd, int led, int ontime, int offtime, int time, int darktime, int bright, int duty, int r, int g, int b, bool one)
+    {
+        Sent.Add("Class_ADL.ADL_SetIlluminationParm_RGB", adapter, cmd, led, ontime, offtime, time, darktime, bright, duty, r, g, b, one);
     }
 }
 

@@ -45,7 +45,7 @@ namespace NORMEDEX
             Sent.Add("SyncStyleControl.Close");
         }
 
-        public static void SetStyle(Enum style, byte r, byte g, byte b) { Sent.Add("SyncStyleControl.SetStyle", style, r, g, b); }
+        public static void SetStyle(int style, byte r, byte g, byte b) { Sent.Add("SyncStyleControl.SetStyle", style, r, g, b); }
         public static void SetMBFuncLED(bool on) { Sent.Add("SyncStyleControl.SetMBFuncLED", on); }
         public static void StartENE2_Rainbow() { Sent.Add("SyncStyleControl.StartENE2_Rainbow"); }
         public static void StartENE3_Rainbow() { Sent.Add("SyncStyleControl.StartENE3_Rainbow"); }

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using Microsoft.Win32;
 using MLModule;
 using MysticLight3;
+using SyncData;
 
 namespace NORMEDEX
 {
@@ -14,6 +16,10 @@ namespace NORMEDEX
     {
         internal static CControl main_control = null;
         internal static CAllSync_Handler allsync_handler = null;
+        internal static CSDK_Handler sdk_handler = null;
+        internal static COLED_Handler oled_handler = null;
+        internal static CVGA_OLED_Handler vga_oled_handler = null;
+        internal static CRazer_SyncHandle razer_handler = null;
 
         // The lighting controllers found at start; null when absent.
         internal static PELRAVEL_7B10Led Device_7B10 = null;
@@ -42,8 +48,8 @@ namespace NORMEDEX
 
         /// <summary>
         /// Finds the lighting controllers, keeps the parts of the devices found and reads the
-        /// lighting stored in the peripherals, then starts the device control and the all-sync
-        /// handler.
+        /// lighting stored in the peripherals, then starts the device control and the handlers
+        /// that the screens and other programs talk to through the registry.
         /// </summary>
         internal static void Start()
         {
@@ -62,6 +68,7 @@ namespace NORMEDEX
             {
                 Device_7B16 = new Nuvoton_7B16_MCU();
                 Device_7B16.Init();
+                Device_7B16.InitData();
             }
             if (PELRAVEL_B926_LED.IsDeviceConnect())
             {
@@ -77,7 +84,20 @@ namespace NORMEDEX
             Multimedia.LoadProfile();
             main_control.Start();
 
+            using (RegistryKey cpu = Registry.LocalMachine.OpenSubKey(@"HARDWARE\DESCRIPTION\System\CentralProcessor\0"))
+                CPU_Name = cpu == null ? "" : Convert.ToString(cpu.GetValue("ProcessorNameString", "")).Trim();
+            List<WMI_VGA> cards = main_control.vga_control.GetWMI();
+            if (cards.Count > 0)
+                VGA_Name = cards[0].Name;
+
             allsync_handler = new CAllSync_Handler();
+            sdk_handler = new CSDK_Handler();
+            // The board's OLED is on the 7B10 controller; the graphics-card OLED on NVIDIA cards.
+            if (Device_7B10 != null)
+                oled_handler = new COLED_Handler();
+            if (CLEDParser.List_PartItem.Exists(x => x.ItemType.IndexOf("V0") > -1 && x.Chipest[0] == EnumChipest._NV))
+                vga_oled_handler = new CVGA_OLED_Handler();
+            razer_handler = new CRazer_SyncHandle();
         }
 
         /// <summary>

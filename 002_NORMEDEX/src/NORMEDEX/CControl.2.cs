@@ -294,6 +294,54 @@ namespace NORMEDEX
         }
 
         /// <summary>
+        /// Raised before a 7B12 card header is staged under the second name of its part.
+        /// </summary>
+        internal bool b7B12_Special = false;
+
+        /// <summary>
+        /// Stages a header of the 7B12 report (device is a Nuvoton_7B12_MCU.DeviceName or a board
+        /// EnumDeviceName, whose values 5 to 15 are the same blocks); Set_AllBoard sends it.
+        /// </summary>
+        internal void NUC126_7B12_Set_LED_Data(Enum device, int deviceNum, bool saveSet, byte r, byte g, byte b, byte speed, byte brightness, byte mode, byte colorSelection, byte power)
+        {
+            StageNuvotonBlock(App.Device_7B12.Nuvoton_7B12_Data, Convert.ToInt32(device), r, g, b, mode, (byte)(brightness << 2 | speed));
+        }
+
+        /// <summary>
+        /// Stages a header of the 7B16 report; its own header names take the blocks of the headers
+        /// they stand for. Set_AllBoard sends it.
+        /// </summary>
+        internal void NUC126_Set_LED_Data(EnumDeviceName device, int deviceNum, bool saveSet, byte r, byte g, byte b, byte speed, byte brightness, byte mode, byte colorSelection, byte power)
+        {
+            int block = (int)device;
+            if (device == EnumDeviceName._7B16_RAINBOW)
+                block = (int)Nuvoton_7B12_MCU.DeviceName.JRAINBOW;
+            else if (device == EnumDeviceName._7B16_WATER)
+                block = (int)Nuvoton_7B12_MCU.DeviceName.JCORSAIR;
+            else if (device == EnumDeviceName._7B16_JRGB2)
+                block = (int)Nuvoton_7B12_MCU.DeviceName.JRGB2;
+            if (StageNuvotonBlock(App.Device_7B16.Nuvoton_7B16_Data, block, r, g, b, mode, (byte)(speed << 2)))
+                App.Device_7B16.Nuvoton_7B16_Data[block * 10 + 10] = (byte)(brightness << 2);
+        }
+
+        /// <summary>
+        /// Writes mode, colour and the speed/brightness byte of the 10-byte block of a header,
+        /// when the report has that block.
+        /// </summary>
+        private static bool StageNuvotonBlock(byte[] data, int block, byte r, byte g, byte b, byte mode, byte speedBrightness)
+        {
+            int offset = 1 + block * 10;
+            if (offset + 9 >= data.Length)
+                return false;
+            data[offset] = mode;
+            data[offset + 1] = r;
+            data[offset + 2] = g;
+            data[offset + 3] = b;
+            data[offset + 4] = speedBrightness;
+            return true;
+        }
+
+        /// <summary>
         /// Scales a music volume of 0 to 100 to the 0 to 255 level the Renesas controller takes.
         /// </summary>
         private int RenesasMusicValumnTrans(int volume)

@@ -1,4 +1,3 @@
-using MYSTICLIGHT_SDK;
 using System;
 using System.Collections.Generic;
 using System.Management;

@@ -5,9 +5,9 @@ using System.Management;
 using System.Timers;
 using Microsoft.Win32;
 using System.Windows.Threading;
-using SyncStyleControl;
 using MLModule;
 using SyncData;
+using MysticLight3;
 
 namespace NORMEDEX
 {
@@ -30,16 +30,16 @@ namespace NORMEDEX
 
         /// <summary>
         /// On a 64-bit OS the key is read under Wow6432Node, for example
-        /// SOFTWARE\Wow6432Node\PELRAVEL\MysticLight2. On a 32-bit OS it is
-        /// SOFTWARE\PELRAVEL\MysticLight2.
+        /// SOFTWARE\Wow6432Node\MSI\MysticLight2. On a 32-bit OS it is
+        /// SOFTWARE\MSI\MysticLight2.
         /// </summary>
         public static string PELRAVEL_Project_Path
         {
             get
             {
                 if (Environment.Is64BitOperatingSystem)
-                    return @"SOFTWARE\Wow6432Node\PELRAVEL\" + Project_Name + "";
-                else return "SOFTWARE\\PELRAVEL\\" + Project_Name + "";
+                    return @"SOFTWARE\Wow6432Node\MSI\" + Project_Name + "";
+                else return "SOFTWARE\\MSI\\" + Project_Name + "";
             }
         }
 
@@ -845,7 +845,7 @@ namespace NORMEDEX
             if (TmpMethodName.IndexOf("RegEvent_GameSenseWatcher") > -1)
             {
                 // WQL needs each backslash in KeyPath doubled. On a 64-bit OS the path becomes
-                // SOFTWARE\\Wow6432Node\\PELRAVEL\\MysticLight2\\LED. Only the RazerGameSense value
+                // SOFTWARE\\Wow6432Node\\MSI\\MysticLight2\\LED. Only the RazerGameSense value
                 // under that HKLM key raises events.
                 RegEvent_GameSense_Watcher = new ManagementEventWatcher(
                     new WqlEventQuery(

@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using System.Management;
 using MLModule;
-using MoAPI;
 
 namespace NORMEDEX
 {
@@ -22,9 +21,9 @@ namespace NORMEDEX
                 // On a 64-bit OS the key sits under Wow6432Node, the redirected view used by
                 // 32-bit processes; the WMI query must name this physical path.
                 if (Environment.Is64BitOperatingSystem)
-                    return "SOFTWARE\\Wow6432Node\\PELRAVEL\\" + Project_Name;
+                    return "SOFTWARE\\Wow6432Node\\MSI\\" + Project_Name;
                 else
-                    return "SOFTWARE\\PELRAVEL\\" + Project_Name;
+                    return "SOFTWARE\\MSI\\" + Project_Name;
             }
         }
 

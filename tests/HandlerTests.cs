@@ -1,0 +1,109 @@
+using System.IO;
+using System.Linq;
+using Microsoft.Win32;
+using MLModule;
+using Stubs;
+using Xunit;
+
+namespace MysticLight.Tests
+{
+    /// <summary>
+    /// The handlers the screens and other programs talk to, through the device side's start and
+    /// the registry values they watch, written as a client or the screen writes them.
+    /// </summary>
+    public class HandlerTests
+    {
+        public HandlerTests()
+        {
+            DeviceSide.Prepare();
+        }
+
+        private static void Set(string key, string name, string value)
+        {
+            CRegistry.SetKeyValue(key, name, value, RegistryValueKind.String);
+        }
+
+        /// <summary>An SDK client's request: the flag first, then the request the handler watches.</summary>
+        private static string Sdk(string request)
+        {
+            Set("SDK", "SettingFlag", "1");
+            Set("SDK", "SettingInfo", request);
+            Assert.True(DeviceSide.WaitFor(() => CRegistry.GetKeyValue("SDK", "SettingInfo") != request && CRegistry.GetKeyValue("SDK", "SettingFlag") == "0"));
+            return CRegistry.GetKeyValue("SDK", "SettingInfo");
+        }
+
+        [Fact]
+        public void SdkSetsAPartsColourAppliesItAndAnswers()
+        {
+            Assert.Equal("0|", Sdk("20|MSI_MB,0,0,0,255"));
+            Assert.Equal(new byte[] { 0, 0, 255 }, CLEDParser.List_PartItem[0].RGBValue);
+            // The board's onboard area (74) gets the part's style and the new colour.
+            Assert.True(DeviceSide.WaitFor(() => DeviceSide.Board.FeatureReports.ContainsKey(0x52)));
+            Assert.Equal(new byte[] { 1, 0, 0, 255 }, DeviceSide.Board.FeatureReports[0x52].Skip(74).Take(4));
+            Assert.Equal(new byte[] { 0, 0, 255 }, CLEDParser.Load()[0].RGBValue);
+
+            Assert.Equal("0|0,0,255", Sdk("12|MSI_MB,0"));
+            Assert.Equal("102|", Sdk("20|MSI_FAN,0,1,2,3"));
+            Assert.Equal("101|", Sdk("20|MSI_MB"));
+        }
+
+        [Fact]
+        public void BoardOledShowsTheChosenMonitorPagesAndUploadsAGif()
+        {
+            Set("LED", "OLED_Data", "0,21");
+            Set("LED", "OLED_Cammand", "2");
+            Set("LED", "OLED_Function", "1");
+            Assert.True(DeviceSide.WaitFor(() => DeviceSide.Board.OutputReports.Any(r => r[1] == 0x71)));
+            byte[] pages = DeviceSide.Board.OutputReports.First(r => r[1] == 0x71);
+            Assert.Equal(new byte[] { 0xD0, 0x71, 1, 0 }, pages.Take(4));
+            Assert.Equal(1, pages[21 + 2]);
+
+            string gif = Path.Combine(DeviceSide.Folder, "upload.gif");
+            File.WriteAllBytes(gif, new byte[] { 1, 2, 3, 4, 5 });
+            DeviceSide.Board.InputReports.Enqueue(new byte[] { 0xD0, 0xC2, 15, 0 });
+            Set("LED", "UPLOAD_GIF", "");
+            Set("LED", "OLED_Data", gif);
+            Set("LED", "OLED_Cammand", "5");
+            Set("LED", "OLED_Function", "1");
+            Assert.True(DeviceSide.WaitFor(() => CRegistry.GetKeyValue("LED", "UPLOAD_GIF") == "FINISH"));
+            Assert.Equal(new byte[] { 0xD0, 0xC1, 1, 2, 3, 4, 5 }, DeviceSide.Board.OutputReports.First(r => r[1] == 0xC1).Take(7));
+            Assert.Equal("5", CRegistry.GetKeyValue("LED", "PROGRESS_BASE"));
+        }
+
+        [Fact]
+        public void GraphicsCardOledShowsTheChosenPagesOnTheChosenAdapter()
+        {
+            Set("LED", "VGA_OLED_Data3", "1");
+            Set("LED", "VGA_OLED_Data2", "2,128");
+            Set("LED", "VGA_OLED_Cammand", "2");
+            Set("LED", "VGA_OLED_Function", "1");
+            Assert.True(DeviceSide.WaitFor(() => Sent.Of("Class_NDA.NDA_Nu_SetShowPage").Count > 0));
+            Assert.Equal(new object[] { 1, (byte)1, 1 + 2 + 128 }, Sent.Of("Class_NDA.NDA_Nu_SetShowPage").Last());
+        }
+
+        [Fact]
+        public void GameSenseTakesTheGamesColoursAndGivesTheLightingBackToAllSync()
+        {
+            try
+            {
+                DeviceSide.StartAllSync("list_NoAnimation", "ListString", "MS-7B10_1", "list_NoAnimation", "ColorR", "0", "list_NoAnimation", "ColorG", "0", "list_NoAnimation", "ColorB", "200");
+                // Zone 3 colours the board's rainbow and graphics-card headers, JRGB among them.
+                Razer.ZoneColors[2, 0] = 10;
+                Razer.ZoneColors[2, 1] = 20;
+                Razer.ZoneColors[2, 2] = 30;
+                Set("LED", "RazerGameSense", "ON");
+                Assert.True(DeviceSide.WaitFor(() => DeviceSide.Board.FeatureReports.ContainsKey(0x52) && DeviceSide.Board.FeatureReports[0x52].Skip(2).Take(3).SequenceEqual(new byte[] { 10, 20, 30 })));
+                Assert.False(NORMEDEX.App.main_control.Running);
+
+                Sent.Clear();
+                Set("LED", "RazerGameSense", "OFF");
+                Assert.True(DeviceSide.WaitFor(() => Sent.Of("SyncStyleControl.SetDeviceRGB").Any(a => (int)a[0] == 0 && (int)a[3] == 200)));
+                Assert.True(NORMEDEX.App.main_control.Running);
+            }
+            finally
+            {
+                NORMEDEX.App.allsync_handler.StopAllSyncThread();
+            }
+        }
+    }
+}
