@@ -9,13 +9,8 @@ using System.Threading;
 using System.Windows.Markup;
 
 namespace MysticLight3.Animation_MB {
-    public class UC_Panel_7C13_1_H310M : UserControl, IComponentConnector {
+    public partial class UC_Panel_7C13_1_H310M : UserControl, IComponentConnector {
         Style StyleResource = null;
-
-        internal Grid LayoutRoot;
-        internal System.Windows.Shapes.Path Path;
-
-        private bool _contentLoaded;
 
         int SleepTime = 10;
 
@@ -36,34 +31,6 @@ namespace MysticLight3.Animation_MB {
                 return;
             }
 
-        }
-
-        [DebuggerNonUserCode]
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        public void InitializeComponent() {
-            bool contentLoaded = this._contentLoaded;
-            if (!contentLoaded) {
-                this._contentLoaded = true;
-                Uri resourceLocator = new Uri("/MysticLight;component/animation_mb/uc_panel_7c13_1_h310m.xaml", UriKind.Relative);
-                Application.LoadComponent(this, resourceLocator);
-            }
-        }
-
-        [DebuggerNonUserCode]
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        [EditorBrowsable(EditorBrowsableState.Never)]
-        void IComponentConnector.Connect(int connectionId, object target) {
-            switch (connectionId) {
-                case 1:
-                    this.LayoutRoot = (Grid)target;
-                    break;
-                case 2:
-                    this.Path = (System.Windows.Shapes.Path)target;
-                    break;
-                default:
-                    this._contentLoaded = true;
-                    break;
-            }
         }
     }
 }

@@ -11,18 +11,8 @@ using System.Windows.Shapes;
 using System.Threading;
 
 namespace MysticLight3.Animation_MB {
-    public class UC_Panel_B915_1 : UserControl, IComponentConnector {
+    public partial class UC_Panel_B915_1 : UserControl, IComponentConnector {
         Style StyleResource = null;
-
-        internal Grid LayoutRoot;
-        internal System.Windows.Shapes.Path Path6;
-        internal System.Windows.Shapes.Path Path5;
-        internal System.Windows.Shapes.Path Path4;
-        internal System.Windows.Shapes.Path Path3;
-        internal System.Windows.Shapes.Path Path2;
-        internal System.Windows.Shapes.Path Path1;
-
-        private bool _contentLoaded;
 
         Storyboard[] Array_Storyboard = new Storyboard[1];
 
@@ -117,49 +107,6 @@ namespace MysticLight3.Animation_MB {
                         return;
                     }
                 }
-            }
-        }
-
-        [DebuggerNonUserCode]
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        public void InitializeComponent() {
-            bool contentLoaded = this._contentLoaded;
-            if (!contentLoaded) {
-                this._contentLoaded = true;
-                Uri resourceLocator = new Uri("/MysticLight;component/animation_mb/uc_panel_b915_1.xaml", UriKind.Relative);
-                Application.LoadComponent(this, resourceLocator);
-            }
-        }
-
-        [DebuggerNonUserCode]
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        [EditorBrowsable(EditorBrowsableState.Never)]
-        void IComponentConnector.Connect(int connectionId, object target) {
-            switch (connectionId) {
-                case 1:
-                    this.LayoutRoot = (Grid)target;
-                    break;
-                case 2:
-                    this.Path6 = (System.Windows.Shapes.Path)target;
-                    break;
-                case 3:
-                    this.Path5 = (System.Windows.Shapes.Path)target;
-                    break;
-                case 4:
-                    this.Path4 = (System.Windows.Shapes.Path)target;
-                    break;
-                case 5:
-                    this.Path3 = (System.Windows.Shapes.Path)target;
-                    break;
-                case 6:
-                    this.Path2 = (System.Windows.Shapes.Path)target;
-                    break;
-                case 7:
-                    this.Path1 = (System.Windows.Shapes.Path)target;
-                    break;
-                default:
-                    this._contentLoaded = true;
-                    break;
             }
         }
     }

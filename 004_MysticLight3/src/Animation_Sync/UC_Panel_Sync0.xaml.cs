@@ -20,6 +20,16 @@ namespace MysticLight3.Animation_Sync
         {
             InitializeComponent();
         }
+
+        /// <summary>
+        /// Colours the device of ItemType; the panel draws a device as one, so the part (index,
+        /// DeviceIndex, ItemIndex) takes the colour of its whole device.
+        /// </summary>
+        public void SetStyleLed(string ItemType, int index, sbyte DeviceIndex, sbyte ItemIndex, byte r, byte g, byte b, byte alpha)
+        {
+            SyncPanelLed.SetStyleLed(this, ItemType, r, g, b, alpha);
+        }
+
         /// <summary>
         /// With bStart false, every storyboard started so far is stopped, whatever device is
         /// passed. With true, only the named device's storyboard starts, and others already running

@@ -21,6 +21,16 @@ namespace MysticLight3.Animation_Sync
         {
             InitializeComponent();
         }
+
+        /// <summary>
+        /// Colours the device of ItemType; the panel draws a device as one, so the part (index,
+        /// DeviceIndex, ItemIndex) takes the colour of its whole device.
+        /// </summary>
+        public void SetStyleLed(string ItemType, int index, sbyte DeviceIndex, sbyte ItemIndex, byte r, byte g, byte b, byte alpha)
+        {
+            SyncPanelLed.SetStyleLed(this, ItemType, r, g, b, alpha);
+        }
+
         /// <summary>
         /// Same contract as the other sync panel. bStart false stops every stored storyboard and
         /// returns. bStart true starts only the matching device's rainbow and leaves any others

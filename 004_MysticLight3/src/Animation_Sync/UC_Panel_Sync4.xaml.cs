@@ -25,6 +25,15 @@ namespace MysticLight3.Animation_Sync
         }
         
         /// <summary>
+        /// Colours the device of ItemType; the panel draws a device as one, so the part (index,
+        /// DeviceIndex, ItemIndex) takes the colour of its whole device.
+        /// </summary>
+        public void SetStyleLed(string ItemType, int index, sbyte DeviceIndex, sbyte ItemIndex, byte r, byte g, byte b, byte alpha)
+        {
+            SyncPanelLed.SetStyleLed(this, ItemType, r, g, b, alpha);
+        }
+
+        /// <summary>
         /// Starts the rainbow storyboard for one device code. When bStart is false, device is
         /// ignored and every stored storyboard is stopped.
         /// </summary>
