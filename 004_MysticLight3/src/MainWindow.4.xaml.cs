@@ -1,5 +1,3 @@
-using MLModule.EC;
-using MLModule.LF;
 using System;
 using System.Threading;
 using System.Windows;

@@ -1,9 +1,6 @@
 using System.Net.NetworkInformation;
 using System.Windows;
 using System.Windows.Controls;
-using MysticLight3.Animation_Dram;
-using MysticLight3.Animation_GPU;
-using MysticLight3.Animation_keyboard_mouse;
 using MysticLight3.Animation_MB;
 
 namespace MysticLight3

@@ -6,9 +6,7 @@ using System.Threading;
 
 using MLModule;
 
-using MysticLight3.Control;
 
-using SyncData.Enumm;
 using System.Resources;
 using System.Windows.Controls.Primitives;
 
@@ -82,15 +80,15 @@ namespace MysticLight3
                     if (itemArray[i].IndexOf("|") > -1)
                     {
                         item_temp = itemArray[i].Split('|');
-                        // A token containing '|' is read as MainDevice|DeviceName[0]|Position and
-                        // must split into at least three parts, or item_temp[2] throws. "SLI"
-                        // stands for ItemType "S01", and any other token is matched as an
-                        // ItemType. FindIndex returns the first matching part. A token with no
-                        // match is dropped without error.
-                        iIndex = CLEDParser.List_PartItem.FindIndex(x => x.MainDevice == item_temp[0] && x.DeviceName[0] == item_temp[1] && x.Position == item_temp[2]);
+                        // Tokens are in the form SaveProfile writes: a token containing '|' is
+                        // read as MainDevice|ExtendParameter1[1] (a graphics card), "SLI" stands
+                        // for ItemType "S01", and any other token is matched as a MainDevice.
+                        // FindIndex returns the first matching part. A token with no match is
+                        // dropped without error.
+                        iIndex = CLEDParser.List_PartItem.FindIndex(x => x.MainDevice == item_temp[0] && x.ExtendParameter1[1].ToString() == item_temp[1]);
                     }
                     else if (itemArray[i] == "SLI") iIndex = CLEDParser.List_PartItem.FindIndex(x => x.ItemType == "S01");
-                    else iIndex = CLEDParser.List_PartItem.FindIndex(x => x.ItemType == itemArray[i]);
+                    else iIndex = CLEDParser.List_PartItem.FindIndex(x => x.MainDevice == itemArray[i]);
 
                     // The list holds positions in CLEDParser.List_PartItem, not PartItem.Index
                     // values, so it stays valid only while that list keeps its order. A token that
@@ -113,10 +111,10 @@ namespace MysticLight3
                     if (itemArray[i].IndexOf("|") > -1)
                     {
                         item_temp = itemArray[i].Split('|');
-                        iIndex = CLEDParser.List_PartItem.FindIndex(x => x.MainDevice == item_temp[0] && x.DeviceName[0] == item_temp[1] && x.Position == item_temp[2]);
+                        iIndex = CLEDParser.List_PartItem.FindIndex(x => x.MainDevice == item_temp[0] && x.ExtendParameter1[1].ToString() == item_temp[1]);
                     }
                     else if (itemArray[i] == "SLI") iIndex = CLEDParser.List_PartItem.FindIndex(x => x.ItemType == "S01");
-                    else iIndex = CLEDParser.List_PartItem.FindIndex(x => x.ItemType == itemArray[i]);
+                    else iIndex = CLEDParser.List_PartItem.FindIndex(x => x.MainDevice == itemArray[i]);
 
                     if (iIndex > -1) list_NoAnimation.Add(iIndex);
                 }
@@ -142,10 +140,10 @@ namespace MysticLight3
                     if (itemArray[i].IndexOf("|") > -1)
                     {
                         item_temp = itemArray[i].Split('|');
-                        iIndex = CLEDParser.List_PartItem.FindIndex(x => x.MainDevice == item_temp[0] && x.DeviceName[0] == item_temp[1] && x.Position == item_temp[2]);
+                        iIndex = CLEDParser.List_PartItem.FindIndex(x => x.MainDevice == item_temp[0] && x.ExtendParameter1[1].ToString() == item_temp[1]);
                     }
                     else if (itemArray[i] == "SLI") iIndex = CLEDParser.List_PartItem.FindIndex(x => x.ItemType == "S01");
-                    else iIndex = CLEDParser.List_PartItem.FindIndex(x => x.ItemType == itemArray[i]);
+                    else iIndex = CLEDParser.List_PartItem.FindIndex(x => x.MainDevice == itemArray[i]);
                     
                     if (iIndex > -1) list_Breathing.Add(iIndex);
                 }
@@ -167,10 +165,10 @@ namespace MysticLight3
                     if (itemArray[i].IndexOf("|") > -1)
                     {
                         item_temp = itemArray[i].Split('|');
-                        iIndex = CLEDParser.List_PartItem.FindIndex(x => x.MainDevice == item_temp[0] && x.DeviceName[0] == item_temp[1] && x.Position == item_temp[2]);
+                        iIndex = CLEDParser.List_PartItem.FindIndex(x => x.MainDevice == item_temp[0] && x.ExtendParameter1[1].ToString() == item_temp[1]);
                     }
                     else if (itemArray[i] == "SLI") iIndex = CLEDParser.List_PartItem.FindIndex(x => x.ItemType == "S01");
-                    else iIndex = CLEDParser.List_PartItem.FindIndex(x => x.ItemType == itemArray[i]);
+                    else iIndex = CLEDParser.List_PartItem.FindIndex(x => x.MainDevice == itemArray[i]);
                     
                     if (iIndex > -1) list_Flashing.Add(iIndex);
                 }
@@ -193,10 +191,10 @@ namespace MysticLight3
                     if (itemArray[i].IndexOf("|") > -1)
                     {
                         item_temp = itemArray[i].Split('|');
-                        iIndex = CLEDParser.List_PartItem.FindIndex(x => x.MainDevice == item_temp[0] && x.DeviceName[0] == item_temp[1] && x.Position == item_temp[2]);
+                        iIndex = CLEDParser.List_PartItem.FindIndex(x => x.MainDevice == item_temp[0] && x.ExtendParameter1[1].ToString() == item_temp[1]);
                     }
                     else if (itemArray[i] == "SLI") iIndex = CLEDParser.List_PartItem.FindIndex(x => x.ItemType == "S01");
-                    else iIndex = CLEDParser.List_PartItem.FindIndex(x => x.ItemType == itemArray[i]);
+                    else iIndex = CLEDParser.List_PartItem.FindIndex(x => x.MainDevice == itemArray[i]);
                     
                     if (iIndex > -1) list_Marquee.Add(iIndex);
                 }
@@ -218,10 +216,10 @@ namespace MysticLight3
                     if (itemArray[i].IndexOf("|") > -1)
                     {
                         item_temp = itemArray[i].Split('|');
-                        iIndex = CLEDParser.List_PartItem.FindIndex(x => x.MainDevice == item_temp[0] && x.DeviceName[0] == item_temp[1] && x.Position == item_temp[2]);
+                        iIndex = CLEDParser.List_PartItem.FindIndex(x => x.MainDevice == item_temp[0] && x.ExtendParameter1[1].ToString() == item_temp[1]);
                     }
                     else if (itemArray[i] == "SLI") iIndex = CLEDParser.List_PartItem.FindIndex(x => x.ItemType == "S01");
-                    else iIndex = CLEDParser.List_PartItem.FindIndex(x => x.ItemType == itemArray[i]);
+                    else iIndex = CLEDParser.List_PartItem.FindIndex(x => x.MainDevice == itemArray[i]);
                     
                     if (iIndex > -1) list_Rainbow.Add(iIndex);
                 }
@@ -240,10 +238,10 @@ namespace MysticLight3
                     if (itemArray[i].IndexOf("|") > -1)
                     {
                         item_temp = itemArray[i].Split('|');
-                        iIndex = CLEDParser.List_PartItem.FindIndex(x => x.MainDevice == item_temp[0] && x.DeviceName[0] == item_temp[1] && x.Position == item_temp[2]);
+                        iIndex = CLEDParser.List_PartItem.FindIndex(x => x.MainDevice == item_temp[0] && x.ExtendParameter1[1].ToString() == item_temp[1]);
                     }
                     else if (itemArray[i] == "SLI") iIndex = CLEDParser.List_PartItem.FindIndex(x => x.ItemType == "S01");
-                    else iIndex = CLEDParser.List_PartItem.FindIndex(x => x.ItemType == itemArray[i]);
+                    else iIndex = CLEDParser.List_PartItem.FindIndex(x => x.MainDevice == itemArray[i]);
                     
                     if (iIndex > -1) list_ColorShift.Add(iIndex);
                 }
@@ -263,10 +261,10 @@ namespace MysticLight3
                     if (itemArray[i].IndexOf("|") > -1)
                     {
                         item_temp = itemArray[i].Split('|');
-                        iIndex = CLEDParser.List_PartItem.FindIndex(x => x.MainDevice == item_temp[0] && x.DeviceName[0] == item_temp[1] && x.Position == item_temp[2]);
+                        iIndex = CLEDParser.List_PartItem.FindIndex(x => x.MainDevice == item_temp[0] && x.ExtendParameter1[1].ToString() == item_temp[1]);
                     }
                     else if (itemArray[i] == "SLI") iIndex = CLEDParser.List_PartItem.FindIndex(x => x.ItemType == "S01");
-                    else iIndex = CLEDParser.List_PartItem.FindIndex(x => x.ItemType == itemArray[i]);
+                    else iIndex = CLEDParser.List_PartItem.FindIndex(x => x.MainDevice == itemArray[i]);
 
                     if (iIndex > -1) list_Lapped.Add(iIndex);
                 }
@@ -285,10 +283,10 @@ namespace MysticLight3
                     if (itemArray[i].IndexOf("|") > -1)
                     {
                         item_temp = itemArray[i].Split('|');
-                        iIndex = CLEDParser.List_PartItem.FindIndex(x => x.MainDevice == item_temp[0] && x.DeviceName[0] == item_temp[1] && x.Position == item_temp[2]);
+                        iIndex = CLEDParser.List_PartItem.FindIndex(x => x.MainDevice == item_temp[0] && x.ExtendParameter1[1].ToString() == item_temp[1]);
                     }
                     else if (itemArray[i] == "SLI") iIndex = CLEDParser.List_PartItem.FindIndex(x => x.ItemType == "S01");
-                    else iIndex = CLEDParser.List_PartItem.FindIndex(x => x.ItemType == itemArray[i]);
+                    else iIndex = CLEDParser.List_PartItem.FindIndex(x => x.MainDevice == itemArray[i]);
                     
                     if (iIndex > -1) list_Sequence.Add(iIndex);
                 }
@@ -307,10 +305,10 @@ namespace MysticLight3
                     if (itemArray[i].IndexOf("|") > -1)
                     {
                         item_temp = itemArray[i].Split('|');
-                        iIndex = CLEDParser.List_PartItem.FindIndex(x => x.MainDevice == item_temp[0] && x.DeviceName[0] == item_temp[1] && x.Position == item_temp[2]);
+                        iIndex = CLEDParser.List_PartItem.FindIndex(x => x.MainDevice == item_temp[0] && x.ExtendParameter1[1].ToString() == item_temp[1]);
                     }
                     else if (itemArray[i] == "SLI") iIndex = CLEDParser.List_PartItem.FindIndex(x => x.ItemType == "S01");
-                    else iIndex = CLEDParser.List_PartItem.FindIndex(x => x.ItemType == itemArray[i]);
+                    else iIndex = CLEDParser.List_PartItem.FindIndex(x => x.MainDevice == itemArray[i]);
                     if (iIndex > -1) list_Music.Add(iIndex);
                 }
             }
