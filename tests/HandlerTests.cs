@@ -48,6 +48,23 @@ namespace MysticLight.Tests
         }
 
         [Fact]
+        public void ApplyOnTheScreenReachesTheDeviceOfTheChangedPart()
+        {
+            // What the main window's Apply does: the shared part changes and is saved, then flag "2".
+            int part = DeviceSide.Part("MS-7B10_1", "JRGB");
+            PartItem item = CLEDParser.List_PartItem[part];
+            item.StyleSelectIndex = item.Style.IndexOf(SyncData.EnumStyle.Flashing);
+            item.RGBValue = new byte[] { 9, 8, 7 };
+            CLEDParser.SaveData(true);
+            Set("SDK", "SettingFlag", "2");
+            Set("SDK", "SettingInfo", "2|");
+
+            // JRGB is area 1: Flashing (3) in the part's colour.
+            Assert.True(DeviceSide.WaitFor(() => DeviceSide.Board.FeatureReports.ContainsKey(0x52) && DeviceSide.Board.FeatureReports[0x52].Skip(1).Take(4).SequenceEqual(new byte[] { 3, 9, 8, 7 })));
+            Assert.Equal("0|", CRegistry.GetKeyValue("SDK", "SettingInfo"));
+        }
+
+        [Fact]
         public void BoardOledShowsTheChosenMonitorPagesAndUploadsAGif()
         {
             Set("LED", "OLED_Data", "0,21");

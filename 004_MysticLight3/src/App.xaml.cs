@@ -140,5 +140,11 @@ namespace MysticLight3
             MainWindow = main_window;
             main_window.Show();
         }
+
+        private void Application_Exit(object sender, ExitEventArgs e)
+        {
+            // The device side's handlers run on foreground threads: the program ends with its window.
+            Environment.Exit(e.ApplicationExitCode);
+        }
     }
 }

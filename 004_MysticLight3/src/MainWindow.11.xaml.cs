@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
@@ -1047,33 +1046,23 @@ namespace MysticLight3
                 indexs.AddRange(tempList.ConvertAll(x => x.Index));
             else
                 indexs.Add(CurrentPartIndex);
-            // The device side takes the new settings from the part list file: it is written from a
-            // copy of the list that holds them, and SDK SettingFlag "2" (SettingInfo written after
-            // it, as an SDK client does, wakes the handler) has the device side take each part whose
-            // saved settings differ (CLEDParser.GetFocusIndex) into the list both sides share, leave
-            // the synced groups (ML3.cfg) and be sent to its device.
-            List<PartItem> shown = CLEDParser.List_PartItem;
-            List<PartItem> applied = shown.ConvertAll(x => x);
+            // The new settings go into the part list both sides share and into its file; SDK
+            // SettingFlag "2" (SettingInfo written after it, as an SDK client does, wakes the
+            // handler) has the device side take each part saved since it last looked
+            // (CLEDParser.GetFocusIndex) out of the synced groups (ML3.cfg) and send it to its device.
             foreach (int i in indexs)
             {
-                PartItem item = new PartItem();
-                foreach (FieldInfo field in typeof(PartItem).GetFields())
-                    field.SetValue(item, field.GetValue(shown[i]));
+                PartItem item = CLEDParser.List_PartItem[i];
                 item.StyleSelectIndex = CurrentStyleIndex;
                 item.RGBValue = (byte[])rgb.Clone();
                 item.RGBMode = ColorPalette.ColorBlockFocus == 4;
-                item.Speed = (int[])item.Speed.Clone();
                 if (item.Speed[0] > 0)
                     item.Speed[1] = CurrentSpeed + 1;
-                item.Brightness = (int[])item.Brightness.Clone();
                 if (item.Brightness[0] > 0)
                     item.Brightness[1] = CurrentBright + 1;
                 item.LEDEffect = true;
-                applied[i] = item;
             }
-            CLEDParser.List_PartItem = applied;
             CLEDParser.SaveData(true);
-            CLEDParser.List_PartItem = shown;
 
             // The B926 zone colours keep what was applied (B926_PartName_Checked reads them back).
             for (int i = 0; i < 4; i++)

@@ -1,6 +1,0 @@
-// The delegate of the program's SDK library (MysticLight_SDK) that carries a message string; the
-// main window's pipe server hands each message it reads to one.
-namespace MysticLight_SDK
-{
-    public delegate void DelegateMessage(string message);
-}
