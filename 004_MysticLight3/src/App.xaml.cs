@@ -21,6 +21,11 @@ namespace MysticLight3
 
         public static MainWindow main_window;
         /// <summary>
+        /// The older version's combined view; its device page names its profiles after the area
+        /// selected there (MysticLight2.UserControl_Device).
+        /// </summary>
+        public static MysticLight2.UC_Panel_Main uc_main;
+        /// <summary>
         /// The board library's control object, shared with the device side.
         /// </summary>
         public static MB_Control mb_control;

@@ -66,6 +66,10 @@ namespace MysticLight3
         private int CurrentAllSyncStyleIndex;
         private byte CurrentAllSyncR = 255, CurrentAllSyncG, CurrentAllSyncB;
         private string List_SwitchIndex = "";
+        /// <summary>
+        /// The colour slot picked on the older version's device page (MysticLight2.UserControl_Device).
+        /// </summary>
+        public int iColorSelect;
 
         /// <summary>
         /// The sync row: a button per device, its name "MainDevice|start|count" and its style.

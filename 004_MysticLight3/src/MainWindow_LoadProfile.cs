@@ -341,7 +341,7 @@ namespace MysticLight3
         /// from their PartItem.Index values, saves the switch and sync state when initialised, and
         /// restarts synchronised lighting.
         /// </summary>
-        private void ApplyProfile()
+        public void ApplyProfile()
         {
             int loopindex = 0;
             List_SwitchIndex = "";

@@ -31,6 +31,13 @@ namespace MysticLight3
         public byte[] Array_CurrentRGB = new byte[3] { 255, 0, 0 };   // R, G, B
         public System.Windows.Media.SolidColorBrush SolidColorBrush_Current = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Colors.Red);
 
+        /// <summary>
+        /// Where the colour is shown when the palette serves the older version's device page
+        /// (SetFeedBackUI); null on the main window, whose palette shows it.
+        /// </summary>
+        private System.Windows.Shapes.Rectangle Rectangle_FeedBack;
+        private TextBox TextBox_FeedBackR, TextBox_FeedBackG, TextBox_FeedBackB;
+
         // ----- Variable End -------------------------------------------------- //
 
         // ----- Property Start ------------------------------------------------ //
@@ -64,6 +71,14 @@ namespace MysticLight3
             }
         }
 
+        /// <summary>
+        /// The current colour (R, G, B) by the name the older version's device page reads.
+        /// </summary>
+        public byte[] Array_ColorValue
+        {
+            get { return Array_CurrentRGB; }
+        }
+
         // ----- Property End -------------------------------------------------- //
 
         // ----- Update(Method) Start --------------------------------------------------  //
@@ -76,10 +91,31 @@ namespace MysticLight3
             Array_CurrentRGB[1] = (SolidColorBrush_Current).Color.G;
             Array_CurrentRGB[2] = (SolidColorBrush_Current).Color.B;
 
+            if (TextBox_FeedBackR != null)
+            {
+                Rectangle_FeedBack.Fill = SolidColorBrush_Current;
+                TextBox_FeedBackR.Text = Array_CurrentRGB[0].ToString();
+                TextBox_FeedBackG.Text = Array_CurrentRGB[1].ToString();
+                TextBox_FeedBackB.Text = Array_CurrentRGB[2].ToString();
+                return;
+            }
             // App.main_window and its ColorPalette must exist before any preset is checked.
             App.main_window.ColorPalette.Text_ColorR.Text = Array_CurrentRGB[0].ToString();
             App.main_window.ColorPalette.Text_ColorG.Text = Array_CurrentRGB[1].ToString();
             App.main_window.ColorPalette.Text_ColorB.Text = Array_CurrentRGB[2].ToString();
+        }
+
+        /// <summary>
+        /// Shows the colour picked from now on in Rectangle_Original and its R, G and B values in
+        /// the three boxes instead of the main window's palette, starting with the current one.
+        /// </summary>
+        public void SetFeedBackUI(System.Windows.Shapes.Rectangle Rectangle_Original, TextBox TextBox_ColorR, TextBox TextBox_ColorG, TextBox TextBox_ColorB)
+        {
+            Rectangle_FeedBack = Rectangle_Original;
+            TextBox_FeedBackR = TextBox_ColorR;
+            TextBox_FeedBackG = TextBox_ColorG;
+            TextBox_FeedBackB = TextBox_ColorB;
+            UpdateColorView();
         }
 
         // ----- Update(Method) End   --------------------------------------------------  //

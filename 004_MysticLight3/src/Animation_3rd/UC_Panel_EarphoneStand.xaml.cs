@@ -19,5 +19,13 @@ namespace MysticLight3.Animation_3rd
             // colour.
             InitializeComponent();
         }
+
+        /// <summary>
+        /// Takes the older version's call (MysticLight2.UserControl_Device): the outline has no
+        /// lighting parts, so nothing changes.
+        /// </summary>
+        public void SetStyleEffect(string MainDevice, EnumStyle style, byte[] In_ColorValue)
+        {
+        }
     }
 }

@@ -10,5 +10,13 @@ namespace MysticLight3.Animation_VGA
             // Only loads the XAML back view; this panel has no other logic.
             this.InitializeComponent();
         }
+
+        /// <summary>
+        /// Takes the older version's call (MysticLight2.UserControl_Device): the outline has no
+        /// lighting parts, so nothing changes.
+        /// </summary>
+        public void SetStyleEffect(bool In_AllArea, int In_Area, int In_StyleIndex, byte[] In_ColorValue, bool bRainbowMode)
+        {
+        }
     }
 }

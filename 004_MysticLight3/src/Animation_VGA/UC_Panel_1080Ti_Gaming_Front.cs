@@ -13,5 +13,13 @@ namespace MysticLight3.Animation_VGA
             // Only loads the XAML view holding the vga_front canvas; nothing else runs here.
             this.InitializeComponent();
         }
+
+        /// <summary>
+        /// Takes the older version's call (MysticLight2.UserControl_Device): the outline has no
+        /// lighting parts, so nothing changes.
+        /// </summary>
+        public void SetStyleEffect(bool In_AllArea, int In_Area, int In_StyleIndex, byte[] In_ColorValue)
+        {
+        }
     }
 }

@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
+using MysticLight3;
 
 namespace MysticLight2
 {
@@ -28,6 +29,11 @@ namespace MysticLight2
         /// lookup is ever applied, and nothing reads it between calls.
         /// </summary>
         Style StyleResource;
+        /// <summary>
+        /// The area button selected in this view, by the name SetStyleEffect takes
+        /// ("Style_Button_<area>"); the device page keeps its profiles under "<area>_Profile 0n".
+        /// </summary>
+        public string SyncSelectStyle;
         /// <summary>
         /// UC Conbine
         /// </summary>

@@ -6,6 +6,7 @@ using SyncData;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media.Effects;
 using MLModule;
+using MysticLight3;
 
 namespace MysticLight2
 {

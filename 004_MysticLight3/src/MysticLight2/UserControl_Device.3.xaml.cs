@@ -1,4 +1,5 @@
 using MLModule;
+using MysticLight3;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,3 +1,7 @@
+using MysticLight3;
+using MysticLight3.Animation_3rd;
+using MysticLight3.Animation_MB;
+using MysticLight3.Animation_VGA;
 namespace MysticLight2
 {
 /// <summary>
@@ -186,11 +190,8 @@ public partial class UserControl_Device : global::System.Windows.Controls.UserCo
 
 	internal global::System.Windows.Controls.ComboBox ComboBox_Aera;
 
-	public bool bAllSync;
 
-	private bool bParse;
 
-    public System.Collections.Generic.List<MLModule.PartItem> tempList;
 
     /// <summary>
     /// Pushes each zone's chosen style and colour from tempList to the panel that draws the
@@ -770,7 +771,7 @@ public partial class UserControl_Device : global::System.Windows.Controls.UserCo
                         // This headset is drawn per zone, like the GM mice, and not as a whole
                         // device.
                         case "VID_0D22&PID_2871":
-                            this.Panel_GH.SetStyleEffect(this.bAllSync, i, this.tempList[i].StyleSelectIndex, this.tempList[i].RGBValue);
+                            this.Panel_GH.SetStyleEffect(this.tempList[i].MainDevice, this.tempList[i].Style[this.tempList[i].StyleSelectIndex], this.tempList[i].RGBValue);
                             break;
                         // Both fans share one panel and take the whole-device form.
                         case "VID_2516&PID_0053":

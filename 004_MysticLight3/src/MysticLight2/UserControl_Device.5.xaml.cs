@@ -3,6 +3,7 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Threading;
 using SyncData;
+using MysticLight3;
 
 namespace MysticLight2
 {
@@ -524,7 +525,7 @@ namespace MysticLight2
                 case "VID_0D22&PID_2871":
                     // This headset ID uses the (true, 0, 0) form, not the ID-taking form used by
                     // Panel_Earphone.
-                    Panel_GH.SetStyleEffect(true, 0, 0, uc_color.Array_ColorValue);
+                    Panel_GH.SetStyleEffect(tempList[0].MainDevice, SyncData.EnumStyle.Static, uc_color.Array_ColorValue);
                     break;
                 case "VID_2516&PID_0053":
                 case "VID_1FC9&PID_000B":

@@ -1,6 +1,5 @@
-using ML2_UserInterface;
 using MLModule;
-using MysticLight2.SDK;
+using MysticLight3;
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -13,7 +12,6 @@ using System.Windows.Shapes;
 using System.IO;
 using Microsoft.Win32;
 using System.Windows.Media.Effects;
-using MysticLightInterface;
 namespace MysticLight2
 {
     /// <summary>
@@ -26,7 +24,7 @@ namespace MysticLight2
         public List<CheckBox> listBrightLevel = new List<CheckBox>();
         private List<System.Windows.Shapes.Path> listColor = new List<System.Windows.Shapes.Path>();
         public List<PartItem> tempList = new List<PartItem>();
-        private UC_ColorPalette uc_color = new UC_ColorPalette();
+        private UC_7ColorPalette uc_color = new UC_7ColorPalette();
         /// <summary>
         /// The colour starts as pure red (255, 0, 0), since the green and blue fields default to
         /// zero.
@@ -105,6 +103,22 @@ namespace MysticLight2
             }
             catch { }
 
+        }
+
+        /// <summary>
+        /// Picks the colour slot clicked (one of pathColor0-6): it gets the black outline and its
+        /// stored colour goes to the R, G and B boxes, as ParseProfile shows the selected slot.
+        /// </summary>
+        private void pathColor_MouseLeftButtonUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            App.main_window.iColorSelect = listColor.IndexOf(sender as System.Windows.Shapes.Path);
+            for (int j = 0; j < listColor.Count; j++)
+                listColor[j].Stroke = (j == App.main_window.iColorSelect) ? Brushes.Black : Brushes.Transparent;
+
+            App.CColorPart part = bSevenColor ? App.listSevenColorPart[App.main_window.iColorSelect] : App.listColorPart[App.main_window.iColorSelect];
+            TextBox_ColorR.Text = part.Color[0].ToString();
+            TextBox_ColorG.Text = part.Color[1].ToString();
+            TextBox_ColorB.Text = part.Color[2].ToString();
         }
     }
 }

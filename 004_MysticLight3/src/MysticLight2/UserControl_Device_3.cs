@@ -1,10 +1,8 @@
 namespace MysticLight2
 {
     using MLModule;
-    using MLModule.Class;
-    using MLModule.Device;
     using SyncData;
-    using SyncData.Device;
+    using MysticLight3;
     using System;
     using System.Windows;
     using System.Windows.Controls;
@@ -526,7 +524,7 @@ namespace MysticLight2
                     case "VID_0D22&PID_2871":
                         // The headset on this ID uses the area-based argument shape, like
                         // Panel_GM.
-                        this.Panel_GH.SetStyleEffect(this.bAllSync, this.ComboBox_Aera.SelectedIndex, this.ComboBox_Effect.SelectedIndex, this.uc_color.Array_ColorValue);
+                        this.Panel_GH.SetStyleEffect(this.tempList[0].MainDevice, this.tempList[0].Style[this.ComboBox_Effect.SelectedIndex], this.uc_color.Array_ColorValue);
                         break;
                     case "VID_2516&PID_0053":
                     case "VID_1FC9&PID_000B":
