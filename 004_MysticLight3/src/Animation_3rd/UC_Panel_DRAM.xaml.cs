@@ -16,7 +16,7 @@ namespace MysticLight3.Animation_3rd
     public partial class UC_Panel_DRAM : UserControl
     {
         /// <summary>
-        /// This panel exposes no SetStyleEffect method, so callers cannot set its effect or colour.
+        /// Its SetStyleEffect changes nothing, so callers cannot set its effect or colour.
         /// </summary>
         public UC_Panel_DRAM()
         {

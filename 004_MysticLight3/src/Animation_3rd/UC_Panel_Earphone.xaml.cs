@@ -15,7 +15,7 @@ namespace MysticLight3.Animation_3rd
     {
         public UC_Panel_Earphone()
         {
-            // This panel exposes no SetStyleEffect method, so callers cannot set its effect or
+            // Its SetStyleEffect changes nothing, so callers cannot set its effect or
             // colour.
             InitializeComponent();
         }

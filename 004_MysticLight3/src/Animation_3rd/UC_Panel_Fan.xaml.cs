@@ -15,7 +15,7 @@ namespace MysticLight3.Animation_3rd
     {
         public UC_Panel_Fan()
         {
-            // This panel exposes no SetStyleEffect method; callers cannot set its effect or
+            // Its SetStyleEffect changes nothing; callers cannot set its effect or
             // colour.
             InitializeComponent();
         }

@@ -10,7 +10,7 @@ namespace MysticLight3.Animation_3rd
     public partial class UC_Panel_SSD : UserControl
     {
         /// <summary>
-        /// Outline-only panel with no effect method.
+        /// Outline-only panel: its effect method changes nothing.
         /// </summary>
         public UC_Panel_SSD()
         {

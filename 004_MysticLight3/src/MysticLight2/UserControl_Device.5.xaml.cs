@@ -523,8 +523,8 @@ namespace MysticLight2
                     Panel_DRAM.SetStyleEffect(tempList[0].MainDevice, SyncData.EnumStyle.Static, uc_color.Array_ColorValue);
                     break;
                 case "VID_0D22&PID_2871":
-                    // This headset ID uses the (true, 0, 0) form, not the ID-taking form used by
-                    // Panel_Earphone.
+                    // This headset ID uses the ID-taking form, as Panel_Earphone does, with the
+                    // Static style.
                     Panel_GH.SetStyleEffect(tempList[0].MainDevice, SyncData.EnumStyle.Static, uc_color.Array_ColorValue);
                     break;
                 case "VID_2516&PID_0053":

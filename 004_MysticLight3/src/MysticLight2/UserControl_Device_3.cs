@@ -522,8 +522,8 @@ namespace MysticLight2
                         this.Panel_DRAM.SetStyleEffect(this.tempList[0].MainDevice, this.tempList[0].Style[this.ComboBox_Effect.SelectedIndex], this.uc_color.Array_ColorValue);
                         break;
                     case "VID_0D22&PID_2871":
-                        // The headset on this ID uses the area-based argument shape, like
-                        // Panel_GM.
+                        // The headset on this ID uses the ID-taking form, with the part's selected
+                        // style.
                         this.Panel_GH.SetStyleEffect(this.tempList[0].MainDevice, this.tempList[0].Style[this.ComboBox_Effect.SelectedIndex], this.uc_color.Array_ColorValue);
                         break;
                     case "VID_2516&PID_0053":
