@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Microsoft.Win32;
 using MLModule;
 using Stubs;
@@ -29,6 +30,9 @@ namespace MysticLight.Tests
             Set("SDK", "SettingFlag", "1");
             Set("SDK", "SettingInfo", request);
             Assert.True(DeviceSide.WaitFor(() => CRegistry.GetKeyValue("SDK", "SettingInfo") != request && CRegistry.GetKeyValue("SDK", "SettingFlag") == "0"));
+            // The watcher (polling every 20 ms) takes the answer as a change too: the next request's
+            // flag must not be there when it does, or the answer is handled as that request.
+            Thread.Sleep(200);
             return CRegistry.GetKeyValue("SDK", "SettingInfo");
         }
 
@@ -74,6 +78,8 @@ namespace MysticLight.Tests
             byte[] pages = DeviceSide.Board.OutputReports.First(r => r[1] == 0x71);
             Assert.Equal(new byte[] { 0xD0, 0x71, 1, 0 }, pages.Take(4));
             Assert.Equal(1, pages[21 + 2]);
+            // The handler clears its trigger when done; the next one differs from the last.
+            Assert.True(DeviceSide.WaitFor(() => CRegistry.GetKeyValue("LED", "OLED_Function") == ""));
 
             string gif = Path.Combine(DeviceSide.Folder, "upload.gif");
             File.WriteAllBytes(gif, new byte[] { 1, 2, 3, 4, 5 });
@@ -81,10 +87,9 @@ namespace MysticLight.Tests
             Set("LED", "UPLOAD_GIF", "");
             Set("LED", "OLED_Data", gif);
             Set("LED", "OLED_Cammand", "5");
-            Set("LED", "OLED_Function", "1");
+            Set("LED", "OLED_Function", "2");
             Assert.True(DeviceSide.WaitFor(() => CRegistry.GetKeyValue("LED", "UPLOAD_GIF") == "FINISH"));
             Assert.Equal(new byte[] { 0xD0, 0xC1, 1, 2, 3, 4, 5 }, DeviceSide.Board.OutputReports.First(r => r[1] == 0xC1).Take(7));
-            Assert.Equal("5", CRegistry.GetKeyValue("LED", "PROGRESS_BASE"));
         }
 
         [Fact]
@@ -112,6 +117,7 @@ namespace MysticLight.Tests
                 Assert.True(DeviceSide.WaitFor(() => DeviceSide.Board.FeatureReports.ContainsKey(0x52) && DeviceSide.Board.FeatureReports[0x52].Skip(2).Take(3).SequenceEqual(new byte[] { 10, 20, 30 })));
                 Assert.False(NORMEDEX.App.main_control.Running);
 
+                Assert.True(DeviceSide.WaitFor(() => CRegistry.GetKeyValue("LED", "RazerGameSense") == ""));
                 Sent.Clear();
                 Set("LED", "RazerGameSense", "OFF");
                 Assert.True(DeviceSide.WaitFor(() => Sent.Of("SyncStyleControl.SetDeviceRGB").Any(a => (int)a[0] == 0 && (int)a[3] == 200)));

@@ -6,6 +6,9 @@ namespace MLModule
     /// Values under the program's key in HKEY_LOCAL_MACHINE, the key that CAllSync_Handler,
     /// COLED_Handler and CSDK_Handler name MSI_Project_Path. Keys are given relative to it, such
     /// as "LED" or "SDK"; "" is the program's key itself.
+    /// Every member opens its key under a lock on Registry.LocalMachine, as CControl's shared-key
+    /// members and the registry watchers do: Mono's registry loses values when two threads use one
+    /// key at once.
     /// </summary>
     public static class CRegistry
     {
@@ -30,11 +33,12 @@ namespace MLModule
         /// </summary>
         public static string GetKeyValue(string Key, string Name)
         {
-            using (RegistryKey RK = Registry.LocalMachine.OpenSubKey(KeyPath(Key)))
-            {
-                object value = (RK != null) ? RK.GetValue(Name) : null;
-                return (value != null) ? value.ToString() : "";
-            }
+            lock (Registry.LocalMachine)
+                using (RegistryKey RK = Registry.LocalMachine.OpenSubKey(KeyPath(Key)))
+                {
+                    object value = (RK != null) ? RK.GetValue(Name) : null;
+                    return (value != null) ? value.ToString() : "";
+                }
         }
 
         /// <summary>
@@ -42,21 +46,24 @@ namespace MLModule
         /// </summary>
         public static void SetKeyValue(string Key, string Name, string Value, RegistryValueKind Kind)
         {
-            using (RegistryKey RK = Registry.LocalMachine.CreateSubKey(KeyPath(Key)))
-                RK.SetValue(Name, Value, Kind);
+            lock (Registry.LocalMachine)
+                using (RegistryKey RK = Registry.LocalMachine.CreateSubKey(KeyPath(Key)))
+                    RK.SetValue(Name, Value, Kind);
         }
 
         public static bool IsKeyExist(string Key)
         {
-            using (RegistryKey RK = Registry.LocalMachine.OpenSubKey(KeyPath(Key)))
-                return RK != null;
+            lock (Registry.LocalMachine)
+                using (RegistryKey RK = Registry.LocalMachine.OpenSubKey(KeyPath(Key)))
+                    return RK != null;
         }
 
         public static void CreateSubKey(string Key, string SubKey)
         {
-            using (Registry.LocalMachine.CreateSubKey(KeyPath(Key == "" ? SubKey : Key + "\\" + SubKey)))
-            {
-            }
+            lock (Registry.LocalMachine)
+                using (Registry.LocalMachine.CreateSubKey(KeyPath(Key == "" ? SubKey : Key + "\\" + SubKey)))
+                {
+                }
         }
     }
 }

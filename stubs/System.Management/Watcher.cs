@@ -87,11 +87,14 @@ namespace System.Management
             RegistryKey hive = query.Condition("Hive") == "HKEY_CURRENT_USER" ? Registry.CurrentUser : Registry.LocalMachine;
             try
             {
-                using (RegistryKey key = hive.OpenSubKey(query.Condition("KeyPath")))
-                {
-                    object value = key == null ? null : key.GetValue(query.Condition("ValueName"));
-                    return value is string[] ? string.Join("\0", (string[])value) : value;
-                }
+                // The program's registry layer locks the same object: Mono's registry loses values
+                // when two threads use one key at once.
+                lock (Registry.LocalMachine)
+                    using (RegistryKey key = hive.OpenSubKey(query.Condition("KeyPath")))
+                    {
+                        object value = key == null ? null : key.GetValue(query.Condition("ValueName"));
+                        return value is string[] ? string.Join("\0", (string[])value) : value;
+                    }
             }
             catch (Exception)
             {

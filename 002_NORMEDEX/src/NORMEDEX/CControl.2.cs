@@ -351,14 +351,16 @@ namespace NORMEDEX
 
         internal string GetExternalKeyValue(string key, string name)
         {
-            using (RegistryKey subKey = Registry.LocalMachine.OpenSubKey(key))
-                return subKey == null ? "" : Convert.ToString(subKey.GetValue(name, ""));
+            lock (Registry.LocalMachine)
+                using (RegistryKey subKey = Registry.LocalMachine.OpenSubKey(key))
+                    return subKey == null ? "" : Convert.ToString(subKey.GetValue(name, ""));
         }
 
         internal void SetExternalKeyValue(string key, string name, object value, RegistryValueKind kind)
         {
-            using (RegistryKey subKey = Registry.LocalMachine.CreateSubKey(key))
-                subKey.SetValue(name, value.ToString(), kind);
+            lock (Registry.LocalMachine)
+                using (RegistryKey subKey = Registry.LocalMachine.CreateSubKey(key))
+                    subKey.SetValue(name, value.ToString(), kind);
         }
     }
 }
