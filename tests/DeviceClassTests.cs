@@ -14,6 +14,11 @@ namespace MysticLight.Tests
     /// </summary>
     public class DeviceClassTests : IDisposable
     {
+        public DeviceClassTests()
+        {
+            SimulatedHidBus.DetachAll();
+        }
+
         public void Dispose()
         {
             SimulatedHidBus.DetachAll();

@@ -18,29 +18,29 @@ namespace MysticLight.Tests
 {
     /// <summary>
     /// The device side as the program starts it (NORMEDEX.App.Start), once for all tests, in a
-    /// temporary data folder, with a 7B10 board on the HID bus, two graphics cards of one model in
-    /// WMI and a known board (so its embedded controller counts as found). The data folder holds
-    /// the shipped part list and one part driven through the embedded controller.
+    /// temporary data folder, with the 7B10, 7B12, 7B16 and B926 lighting controllers on the HID
+    /// bus, two graphics cards of one model in WMI and a known board (so its embedded controller
+    /// counts as found). The data folder holds the shipped part list and one part driven through
+    /// the embedded controller.
     /// </summary>
     internal static class DeviceSide
     {
         internal const string Card = "10DE1B0636641462";
         internal static readonly string Folder = Path.Combine(Path.GetTempPath(), "MysticLight.Tests." + Process.GetCurrentProcess().Id) + Path.DirectorySeparatorChar;
-        internal static SimulatedHidDevice Board;
-        private static bool started = false;
+        internal static SimulatedHidDevice Board, Mcu7B12, Mcu7B16, B926;
+        private static List<string> lines = null;
 
         /// <summary>
         /// Starts the device side on the first call; every call gives the tests the stored parts
-        /// again and a freshly attached board.
+        /// again and freshly attached controllers.
         /// </summary>
         internal static void Prepare()
         {
-            if (!started)
+            if (lines == null)
             {
-                started = true;
                 string shipped = Class_INI.DirPath;
                 Directory.CreateDirectory(Folder);
-                List<string> lines = File.ReadAllLines(Path.Combine(shipped, "PartList.txt")).ToList();
+                lines = File.ReadAllLines(Path.Combine(shipped, "PartList.txt")).ToList();
                 lines.Add("M01|MS-7B10_1|SIO|MB_IO_Cover||_ENE500|Off,NoAnimation,Breathing|1|0,0,255|False|0,0|0,0|True||0||6|0");
                 File.WriteAllLines(Path.Combine(Folder, "PartList.txt"), lines);
                 for (int i = 0; i < 2; i++)
@@ -48,15 +48,39 @@ namespace MysticLight.Tests
                 MB_Control.BoardMarket = "Z390";
                 Class_INI.DirPath = Folder;
                 CLEDParser.Reload();
-                Board = SimulatedHidBus.Attach(0x1462, 0x7B10);
+                AttachControllers();
                 NORMEDEX.App.Start();
             }
             Class_INI.DirPath = Folder;
-            CLEDParser.Reload();
+            Store();
             SimulatedHidBus.DetachAll();
-            Board = SimulatedHidBus.Attach(0x1462, 0x7B10);
+            AttachControllers();
             NORMEDEX.App.Device_7B10.Init();
+            NORMEDEX.App.Device_7B12.Init();
+            NORMEDEX.App.Device_7B16.Init();
+            NORMEDEX.App.Device_B926.Init();
             Sent.Clear();
+        }
+
+        /// <summary>Stores the parts the tests start from, and more after them, and loads them.</summary>
+        internal static void Store(params string[] more)
+        {
+            File.WriteAllLines(Path.Combine(Folder, "PartList.txt"), lines.Concat(more));
+            CLEDParser.Reload();
+        }
+
+        private static void AttachControllers()
+        {
+            Board = SimulatedHidBus.Attach(0x1462, 0x7B10);
+            Mcu7B12 = SimulatedHidBus.Attach(0x1462, 0x7B12);
+            Mcu7B16 = SimulatedHidBus.Attach(0x1462, 0x7B16);
+            B926 = SimulatedHidBus.Attach(0x1462, 0xB926);
+        }
+
+        /// <summary>Ten bytes of the LED report (id 0x52) the device last took, from offset on.</summary>
+        internal static byte[] Block(SimulatedHidDevice device, int offset)
+        {
+            return device.FeatureReports.ContainsKey(0x52) ? device.FeatureReports[0x52].Skip(offset).Take(10).ToArray() : new byte[0];
         }
 
         internal static int Part(string mainDevice, string showName, int adapter = 0)

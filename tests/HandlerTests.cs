@@ -51,21 +51,98 @@ namespace MysticLight.Tests
             Assert.Equal("101|", Sdk("20|MSI_MB"));
         }
 
-        [Fact]
-        public void ApplyOnTheScreenReachesTheDeviceOfTheChangedPart()
+        /// <summary>What the main window's Apply does to a part: its style and colour, and its own effect.</summary>
+        private static void Edit(int part, SyncData.EnumStyle style, byte r, byte g, byte b)
         {
-            // What the main window's Apply does: the shared part changes and is saved, then flag "2".
-            int part = DeviceSide.Part("MS-7B10_1", "JRGB");
             PartItem item = CLEDParser.List_PartItem[part];
-            item.StyleSelectIndex = item.Style.IndexOf(SyncData.EnumStyle.Flashing);
-            item.RGBValue = new byte[] { 9, 8, 7 };
+            item.StyleSelectIndex = item.Style.IndexOf(style);
+            item.RGBValue = new byte[] { r, g, b };
+            item.LEDEffect = true;
+        }
+
+        /// <summary>Then the window saves the shared parts and sets flag "2".</summary>
+        private static void Apply()
+        {
             CLEDParser.SaveData(true);
             Set("SDK", "SettingFlag", "2");
             Set("SDK", "SettingInfo", "2|");
+        }
 
-            // JRGB is area 1: Flashing (3) in the part's colour.
-            Assert.True(DeviceSide.WaitFor(() => DeviceSide.Board.FeatureReports.ContainsKey(0x52) && DeviceSide.Board.FeatureReports[0x52].Skip(1).Take(4).SequenceEqual(new byte[] { 3, 9, 8, 7 })));
-            Assert.Equal("0|", CRegistry.GetKeyValue("SDK", "SettingInfo"));
+        [Fact]
+        public void ApplyWithSelectAllReachesEveryChangedPart()
+        {
+            Edit(DeviceSide.Part("MS-7B10_1", "JRGB"), SyncData.EnumStyle.Flashing, 9, 8, 7);
+            Edit(DeviceSide.Part("MS-7B10_1", "JCORSAIR"), SyncData.EnumStyle.Breathing, 6, 5, 4);
+            Apply();
+
+            // JRGB is area 1, JCORSAIR area 53: Flashing (3) and Breathing (2) in the parts' colours.
+            Assert.True(DeviceSide.WaitFor(() => DeviceSide.Block(DeviceSide.Board, 1).Take(4).SequenceEqual(new byte[] { 3, 9, 8, 7 })
+                && DeviceSide.Block(DeviceSide.Board, 53).Take(4).SequenceEqual(new byte[] { 2, 6, 5, 4 })));
+            Assert.True(DeviceSide.WaitFor(() => CRegistry.GetKeyValue("SDK", "SettingInfo") == "0|"));
+        }
+
+        [Fact]
+        public void ApplyAfterAnAllSyncApplyTakesOnlyTheEditedPartOutOfTheGroups()
+        {
+            int board = DeviceSide.Part("MS-7B10_1", "IOCover");
+            try
+            {
+                // The window's all-sync Apply: the groups to ML3.cfg, the synced parts saved without their own effect.
+                DeviceSide.StartAllSync("list_NoAnimation", "ListString", "MS-7B10_1");
+                Assert.True(DeviceSide.WaitFor(() => !CLEDParser.List_PartItem[board].LEDEffect));
+                CLEDParser.SaveData(true);
+
+                Edit(DeviceSide.Part("MS-7B10_1", "JRGB"), SyncData.EnumStyle.Flashing, 9, 8, 7);
+                Apply();
+                Assert.True(DeviceSide.WaitFor(() => DeviceSide.Block(DeviceSide.Board, 1).Take(4).SequenceEqual(new byte[] { 3, 9, 8, 7 })));
+                Assert.True(DeviceSide.WaitFor(() => CRegistry.GetKeyValue("SDK", "SettingInfo") == "0|"));
+                Assert.False(CLEDParser.List_PartItem[board].LEDEffect);
+            }
+            finally
+            {
+                NORMEDEX.App.allsync_handler.StopAllSyncThread();
+            }
+        }
+
+        [Fact]
+        public void APartThatLeavesAllSyncGetsItsOwnSettingSent()
+        {
+            int part = DeviceSide.Part("MS-7B10_1", "JRGB");
+            try
+            {
+                DeviceSide.StartAllSync("list_NoAnimation", "ListString", "MS-7B10_1");
+                Assert.True(DeviceSide.WaitFor(() => !CLEDParser.List_PartItem[part].LEDEffect));
+                Thread.Sleep(200);
+
+                // The window's all-sync Apply with the board unchecked: its parts run their own style.
+                Edit(part, SyncData.EnumStyle.Flashing, 9, 8, 7);
+                DeviceSide.StartAllSync("list_NoAnimation", "ListString", "");
+                Assert.True(DeviceSide.WaitFor(() => DeviceSide.Block(DeviceSide.Board, 1).Take(4).SequenceEqual(new byte[] { 3, 9, 8, 7 })));
+            }
+            finally
+            {
+                NORMEDEX.App.allsync_handler.StopAllSyncThread();
+            }
+        }
+
+        [Fact]
+        public void ApplyReachesThe7B12The7B16AndTheB926()
+        {
+            DeviceSide.Store("M01|MS-7B12|JRGB1|_7B12_WATER||_7B12_LED|Off,NoAnimation,Breathing|1|255,0,0|False|3,2|5,5|True||0||0|0",
+                "M01|MS-7B16|JRAINBOW|_7B16_RAINBOW||_7B16_LED|Off,NoAnimation,Breathing|1|255,0,0|False|3,2|5,5|True||0||0|0",
+                "M01|Trident X|Onboard|MB_OnBoardLED1||_B926|Off,NoAnimation,Breathing|1|255,0,0|False|3,2|5,5|True||0||0|0");
+            Edit(DeviceSide.Part("MS-7B12", "JRGB1"), SyncData.EnumStyle.Breathing, 9, 8, 7);
+            Edit(DeviceSide.Part("MS-7B16", "JRAINBOW"), SyncData.EnumStyle.Breathing, 6, 5, 4);
+            Edit(DeviceSide.Part("Trident X", "Onboard"), SyncData.EnumStyle.Breathing, 3, 2, 1);
+            Apply();
+
+            // Breathing (2), the colour, then speed 2 of 3 (1) with brightness 5 of 5 (10): the
+            // 7B12's JRGB1 header at 1 packs both (10 << 2 | 1); the 7B16's JRAINBOW at 11 has the
+            // speed there (1 << 2) and the brightness at 20; the B926's onboard areas start at 51.
+            Assert.True(DeviceSide.WaitFor(() => DeviceSide.Block(DeviceSide.Mcu7B12, 1).Take(5).SequenceEqual(new byte[] { 2, 9, 8, 7, 41 })));
+            Assert.True(DeviceSide.WaitFor(() => DeviceSide.Block(DeviceSide.Mcu7B16, 11).Take(5).SequenceEqual(new byte[] { 2, 6, 5, 4, 4 })));
+            Assert.Equal(40, DeviceSide.Block(DeviceSide.Mcu7B16, 20)[0]);
+            Assert.True(DeviceSide.WaitFor(() => DeviceSide.Block(DeviceSide.B926, 51).Take(5).SequenceEqual(new byte[] { 2, 3, 2, 1, 41 })));
         }
 
         [Fact]

@@ -34,8 +34,8 @@ namespace MLModule
         }
 
         /// <summary>
-        /// The saved line of each part as the device side last took it, by the part's identity,
-        /// so GetFocusIndex finds what the UI or an SDK client has saved since.
+        /// The saved settings of each part as the device side last took them, by the part's
+        /// identity, so GetFocusIndex finds what the UI or an SDK client has saved since.
         /// </summary>
         private static Dictionary<string, string> Applied = Snapshot(List_PartItem);
 
@@ -58,8 +58,9 @@ namespace MLModule
 
         /// <summary>
         /// Reads the data file after the UI or an SDK client has saved it: each part whose stored
-        /// settings changed since the device side last took them takes them, and the indexes of
-        /// those parts are returned in order.
+        /// settings (style, colour, RGB mode, speed, brightness) changed since the device side last
+        /// took them takes them, and the indexes of those parts are returned in order. A part that
+        /// only joined or left a synced group (LEDEffect) does not count.
         /// </summary>
         public static List<int> GetFocusIndex
         {
@@ -71,9 +72,9 @@ namespace MLModule
                 {
                     PartItem part = saved.Find(x => Key(x) == Key(List_PartItem[i]));
                     string last;
-                    if (part == null || (Applied.TryGetValue(Key(part), out last) && last == Format(part)))
+                    if (part == null || (Applied.TryGetValue(Key(part), out last) && last == Settings(part)))
                         continue;
-                    Applied[Key(part)] = Format(part);
+                    Applied[Key(part)] = Settings(part);
                     // The fields are copied, so a part held elsewhere sees the new settings.
                     part.Index = i;
                     foreach (FieldInfo field in typeof(PartItem).GetFields())
@@ -102,8 +103,13 @@ namespace MLModule
         {
             Dictionary<string, string> lines = new Dictionary<string, string>();
             foreach (PartItem item in list)
-                lines[Key(item)] = Format(item);
+                lines[Key(item)] = Settings(item);
             return lines;
+        }
+
+        private static string Settings(PartItem item)
+        {
+            return string.Join("|", item.StyleSelectIndex, string.Join(",", item.RGBValue), item.RGBMode, string.Join(",", item.Speed), string.Join(",", item.Brightness));
         }
 
         internal static List<PartItem> Load()

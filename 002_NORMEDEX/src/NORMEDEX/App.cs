@@ -28,7 +28,7 @@ namespace NORMEDEX
         internal static PELRAVEL_B926_LED Device_B926 = null;
 
         /// <summary>
-        /// The parts the last SDK or UI change applies to; the first is reset on the device.
+        /// The parts the last SDK or UI change applies to; each is sent to its device again.
         /// </summary>
         internal static List<int> List_FocusIndex = new List<int>();
         /// <summary>
@@ -101,8 +101,8 @@ namespace NORMEDEX
         }
 
         /// <summary>
-        /// Takes the focused parts out of the synced styles, so each runs its own style again, and
-        /// saves the synced lists without them.
+        /// Takes the focused parts out of the synced styles, so each runs its own style again and
+        /// has it sent to its device, and saves the synced lists without them.
         /// </summary>
         internal static void SynchronizeApplyAllEffectData()
         {
@@ -110,7 +110,10 @@ namespace NORMEDEX
             allsync_handler.ChangeAllLists(List_FocusIndex, -1);
             allsync_handler.SaveProfile("ML3.cfg", false);
             foreach (int index in List_FocusIndex)
+            {
                 CLEDParser.List_PartItem[index].LEDEffect = true;
+                main_control.ResetItem(index);
+            }
             allsync_handler.StartAllSyncThread();
         }
     }

@@ -184,7 +184,12 @@ namespace NORMEDEX
                     for (int i = 0; i < count; i++)
                     {
                         if (!CLEDParser.List_PartItem[i].LEDEffect)
+                        {
+                            // A part that a synced group drives gets its own setting sent again
+                            // once it leaves the group (its LEDEffect turns true).
+                            Array_DeviceEffectCounts[i] = 0;
                             continue;
+                        }
                         try
                         {
                             if (Array_DeviceEffectCounts[i] == 0)
@@ -215,11 +220,41 @@ namespace NORMEDEX
             {
                 case EnumChipest._7B10:
                 case EnumChipest._7B10_LED:
+                case EnumChipest._7B12_LED:
+                case EnumChipest._7B16_LED:
+                case EnumChipest._B926:
+                    // The board controllers number their lighting modes alike. The 7B12, 7B16 and
+                    // B926 are staged and sent as CRazer_SyncHandle.IlluminationMonitorMB does.
                     PELRAVEL_7B10Led.Enum_LightingMode mode;
                     if (!Enum.TryParse(StyleName(style), true, out mode))
                         return;
-                    NUC126_7B10_Set_LED_Data(Area7B10(item), 1, false, false, r, g, b, speed, brightness, (byte)mode, false, (byte)(item.RGBMode ? 0 : 1), 1);
-                    App.Device_7B10.Set_SendLedSetting(false);
+                    byte colorSelection = (byte)(item.RGBMode ? 0 : 1);
+                    if (item.Chipest[0] == EnumChipest._7B12_LED)
+                    {
+                        foreach (Enum header in Headers7B12(item))
+                            NUC126_7B12_Set_LED_Data(header, 1, false, r, g, b, speed, brightness, (byte)mode, colorSelection, 1);
+                        App.Device_7B12.Set_AllBoard(App.Device_7B12.Nuvoton_7B12_Data);
+                    }
+                    else if (item.Chipest[0] == EnumChipest._7B16_LED)
+                    {
+                        EnumDeviceName header = item.DeviceName[0];
+                        if (header == EnumDeviceName._7B16_COROSAIR || header == EnumDeviceName._7B16_LIGHTING_1 || header == EnumDeviceName._7B16_LIGHTING_2)
+                            header = EnumDeviceName._7B16_WATER;
+                        NUC126_Set_LED_Data(header, 1, false, r, g, b, speed, brightness, (byte)mode, colorSelection, 1);
+                        App.Device_7B16.Set_AllBoard(App.Device_7B16.Nuvoton_7B16_Data);
+                    }
+                    else if (item.Chipest[0] == EnumChipest._B926)
+                    {
+                        App.Device_B926.Set_BoardSyncSetting(false);
+                        foreach (PELRAVEL_B926_LED.Enum_LEDArea area in new[] { PELRAVEL_B926_LED.Enum_LEDArea.OnboardLED1, PELRAVEL_B926_LED.Enum_LEDArea.OnboardLED2, PELRAVEL_B926_LED.Enum_LEDArea.OnboardLED3, PELRAVEL_B926_LED.Enum_LEDArea.JRAINBOW1 })
+                            App.Device_B926.Set_StyleSetting((byte)area, (byte)mode, r, g, b, speed, brightness, colorSelection);
+                        App.Device_B926.Set_SendLedSetting(false);
+                    }
+                    else
+                    {
+                        NUC126_7B10_Set_LED_Data(Area7B10(item), 1, false, false, r, g, b, speed, brightness, (byte)mode, false, colorSelection, 1);
+                        App.Device_7B10.Set_SendLedSetting(false);
+                    }
                     break;
                 case EnumChipest._ENE500:
                 case EnumChipest._ENE500_2:
@@ -279,6 +314,31 @@ namespace NORMEDEX
                     return (byte)(item.ShowName.IndexOf("1") > -1 ? PELRAVEL_7B10Led.Enum_LEDArea.JRAINBOW1 : PELRAVEL_7B10Led.Enum_LEDArea.JRAINBOW2);
             }
             return (byte)PELRAVEL_7B10Led.Enum_LEDArea.OnboardLED;
+        }
+
+        /// <summary>
+        /// The 7B12 headers of a part, as CRazer_SyncHandle.IlluminationMonitorMB picks them: a
+        /// card or pump header by its name, else every header the part lists.
+        /// </summary>
+        private List<Enum> Headers7B12(PartItem item)
+        {
+            bool first = item.ShowName.IndexOf("1") > -1;
+            switch (item.DeviceName[0])
+            {
+                case EnumDeviceName._7B12_RX480:
+                    if (first)
+                        return new List<Enum> { Nuvoton_7B12_MCU.DeviceName.JRAINBOW };
+                    b7B12_Special = true;
+                    return new List<Enum> { item.DeviceName[1] };
+                case EnumDeviceName._7B12_RX5700XT:
+                case EnumDeviceName._7B12_RX5600XT:
+                case EnumDeviceName._7B12_GTX1650S:
+                case EnumDeviceName._7B12_RX5500XT:
+                    return new List<Enum> { Nuvoton_7B12_MCU.DeviceName.JCORSAIR };
+                case EnumDeviceName._7B12_WATER:
+                    return new List<Enum> { first ? Nuvoton_7B12_MCU.DeviceName.JRGB1 : Nuvoton_7B12_MCU.DeviceName.JRGB2 };
+            }
+            return item.DeviceName.ConvertAll(x => (Enum)x);
         }
 
         /// <summary>
