@@ -270,19 +270,21 @@ namespace MysticLight3
             foreach (string file in Directory.GetFiles(App.DirPath, "*.ML3"))
                 ModifyProfileList(0, System.IO.Path.GetFileNameWithoutExtension(file));
 
-            int.TryParse(CRegistry.GetKeyValue("LED", "CurrentAllSyncStyleIndex"), out CurrentAllSyncStyleIndex);
-            byte.TryParse(CRegistry.GetKeyValue("LED", "CurrentAllSyncR"), out CurrentAllSyncR);
-            byte.TryParse(CRegistry.GetKeyValue("LED", "CurrentAllSyncG"), out CurrentAllSyncG);
-            byte.TryParse(CRegistry.GetKeyValue("LED", "CurrentAllSyncB"), out CurrentAllSyncB);
+            // A value missing (a first start) keeps the field's default.
+            int iStyle;
+            byte r, g, b;
+            if (int.TryParse(CRegistry.GetKeyValue("LED", "CurrentAllSyncStyleIndex"), out iStyle)) CurrentAllSyncStyleIndex = iStyle;
+            if (byte.TryParse(CRegistry.GetKeyValue("LED", "CurrentAllSyncR"), out r)) CurrentAllSyncR = r;
+            if (byte.TryParse(CRegistry.GetKeyValue("LED", "CurrentAllSyncG"), out g)) CurrentAllSyncG = g;
+            if (byte.TryParse(CRegistry.GetKeyValue("LED", "CurrentAllSyncB"), out b)) CurrentAllSyncB = b;
             if (File.Exists(App.DirPath + "ML3.cfg"))
                 LoadProfile("ML3.cfg", false);
 
-            // The Razer switch shows its stored state; the handlers are hooked after it is set,
-            // so the start hands nothing to the device side.
-            CheckBox_EnableSwitch.IsChecked = CRegistry.GetKeyValue("LED", "RazerSwitch") == "ON";
-            SwitchMask1.Visibility = (CheckBox_EnableSwitch.IsChecked == true) ? Visibility.Visible : Visibility.Hidden;
+            // The Razer switch shows its stored state; the handlers are hooked before it is set,
+            // so a stored ON is handed to the device side as a click on the box would.
             CheckBox_EnableSwitch.Checked += CheckBox_EnableSwitch_Checked;
             CheckBox_EnableSwitch.Unchecked += CheckBox_EnableSwitch_Unchecked;
+            CheckBox_EnableSwitch.IsChecked = CRegistry.GetKeyValue("LED", "RazerSwitch") == "ON";
 
             // A second start of the program sends "SHOWAPP" on this pipe.
             pipe_server = new PipeServer();

@@ -319,7 +319,7 @@ namespace MysticLight3
             if (bProfile)
             {
                 /* AllSyncStyle */
-                if (ini.IniReadValue("AllSyncStyleIndex", "CurrentStyleIndex", "") != "") CurrentStyleIndex = Convert.ToInt32(ini.IniReadValue("AllSyncStyleIndex", "CurrentStyleIndex", "1"));
+                if (ini.IniReadValue("AllSyncStyleIndex", "CurrentStyleIndex", "") != "") CurrentAllSyncStyleIndex = CurrentStyleIndex = Convert.ToInt32(ini.IniReadValue("AllSyncStyleIndex", "CurrentStyleIndex", "1"));
 
                 // IsBtnChangeCombo stays true while SelectedIndex is set and ChangeStyleZone runs,
                 // and it is cleared only after both. Code that checks it can tell this change from
