@@ -14,6 +14,13 @@ namespace MysticLight.Tests
     /// </summary>
     public class DeviceClassTests : IDisposable
     {
+        public DeviceClassTests()
+        {
+            // The device side starts first (see DeviceSide); its board goes.
+            DeviceSide.Prepare();
+            SimulatedHidBus.DetachAll();
+        }
+
         public void Dispose()
         {
             SimulatedHidBus.DetachAll();

@@ -18,15 +18,19 @@ namespace MysticLight.Tests
 {
     /// <summary>
     /// The device side as the program starts it (NORMEDEX.App.Start), once for all tests, in a
-    /// temporary data folder, with a 7B10 board on the HID bus, two graphics cards of one model in
-    /// WMI and a known board (so its embedded controller counts as found). The data folder holds
-    /// the shipped part list and one part driven through the embedded controller.
+    /// temporary data folder, with the devices of the shipped SimulatedHidDevices.txt on the HID
+    /// bus, two graphics cards of one model in WMI and a known board (so its embedded controller
+    /// counts as found). The data folder holds the shipped part list and one part driven through
+    /// the embedded controller. Each test that uses the bus calls Prepare first, so the start is
+    /// the bus's first use.
     /// </summary>
     internal static class DeviceSide
     {
         internal const string Card = "10DE1B0636641462";
         internal static readonly string Folder = Path.Combine(Path.GetTempPath(), "MysticLight.Tests." + Process.GetCurrentProcess().Id) + Path.DirectorySeparatorChar;
         internal static SimulatedHidDevice Board;
+        /// <summary>The parts the start kept.</summary>
+        internal static List<PartItem> Kept;
         private static bool started = false;
 
         /// <summary>
@@ -48,8 +52,8 @@ namespace MysticLight.Tests
                 MB_Control.BoardMarket = "Z390";
                 Class_INI.DirPath = Folder;
                 CLEDParser.Reload();
-                Board = SimulatedHidBus.Attach(0x1462, 0x7B10);
                 NORMEDEX.App.Start();
+                Kept = CLEDParser.List_PartItem;
             }
             Class_INI.DirPath = Folder;
             CLEDParser.Reload();
@@ -101,6 +105,14 @@ namespace MysticLight.Tests
         public DeviceSideTests()
         {
             DeviceSide.Prepare();
+        }
+
+        [Fact]
+        public void StartKeepsThePartsOfTheShippedDevicesAndStartsTheBoardOled()
+        {
+            // The 7B10 and the GK70 of the shipped device list; the other keyboards, mice and the headset are absent.
+            Assert.Equal(new[] { "MS-7B10_1", DeviceSide.Card, "VID_0D22&PID_0B70" }, DeviceSide.Kept.Select(x => x.MainDevice).Distinct());
+            Assert.NotNull(NORMEDEX.App.oled_handler);
         }
 
         [Fact]

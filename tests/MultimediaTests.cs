@@ -22,6 +22,8 @@ namespace MysticLight.Tests
 
         public MultimediaTests()
         {
+            // The device side starts first (see DeviceSide).
+            DeviceSide.Prepare();
             Directory.CreateDirectory(folder);
             File.Copy(Path.Combine(shipped, "PartList.txt"), Path.Combine(folder, "PartList.txt"));
             Class_INI.DirPath = folder;

@@ -4,8 +4,10 @@
 // and the output reports written to it in order, and gives back the input reports queued on it and,
 // for a device that answers requests, the feature reports queued on it.
 // The two selector arguments that callers pass between the ids and the instance are not modelled.
+// At its first use the bus attaches the devices listed in SimulatedHidDevices.txt beside the program.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 
 namespace Stubs.Hid
@@ -39,13 +41,31 @@ namespace Stubs.Hid
     }
 
     /// <summary>
-    /// The devices plugged into the simulated bus. Tests (or a setting) attach them; HidBasic opens them.
+    /// The devices plugged into the simulated bus. The device list beside the program and tests attach
+    /// them; HidBasic opens them.
     /// </summary>
     public static class SimulatedHidBus
     {
         internal static readonly List<SimulatedHidDevice> Devices = new List<SimulatedHidDevice>();
         internal static readonly Dictionary<IntPtr, SimulatedHidDevice> Handles = new Dictionary<IntPtr, SimulatedHidDevice>();
         internal static int LastHandle;
+
+        /// <summary>
+        /// At the first use of the bus, plugs in the devices listed in SimulatedHidDevices.txt beside
+        /// the program, one a line: vendor id and product id in hex (e.g. "1462 7B10"). No file, no devices.
+        /// </summary>
+        static SimulatedHidBus()
+        {
+            string list = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SimulatedHidDevices.txt");
+            if (File.Exists(list))
+            {
+                foreach (string line in File.ReadAllLines(list))
+                {
+                    string[] ids = line.Split(' ');
+                    Attach(Convert.ToInt32(ids[0], 16), Convert.ToInt32(ids[1], 16));
+                }
+            }
+        }
 
         /// <summary>Plugs in a device; instance is the 1-based number that opening asks for.</summary>
         public static SimulatedHidDevice Attach(int vendorId, int productId, int instance = 1)
