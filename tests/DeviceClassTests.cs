@@ -16,6 +16,8 @@ namespace MysticLight.Tests
     {
         public DeviceClassTests()
         {
+            // The device side starts first (see DeviceSide); its controllers go.
+            DeviceSide.Prepare();
             SimulatedHidBus.DetachAll();
         }
 

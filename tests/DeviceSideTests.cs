@@ -18,16 +18,20 @@ namespace MysticLight.Tests
 {
     /// <summary>
     /// The device side as the program starts it (NORMEDEX.App.Start), once for all tests, in a
-    /// temporary data folder, with the 7B10, 7B12, 7B16 and B926 lighting controllers on the HID
-    /// bus, two graphics cards of one model in WMI and a known board (so its embedded controller
-    /// counts as found). The data folder holds the shipped part list and one part driven through
-    /// the embedded controller.
+    /// temporary data folder, with the devices of the shipped SimulatedHidDevices.txt (the 7B10
+    /// board among them) and the 7B12, 7B16 and B926 lighting controllers on the HID bus, two
+    /// graphics cards of one model in WMI and a known board (so its embedded controller counts as
+    /// found). The data folder holds the shipped part list and one part driven through the
+    /// embedded controller. Each test that uses the bus calls Prepare first, so the start is the
+    /// bus's first use.
     /// </summary>
     internal static class DeviceSide
     {
         internal const string Card = "10DE1B0636641462";
         internal static readonly string Folder = Path.Combine(Path.GetTempPath(), "MysticLight.Tests." + Process.GetCurrentProcess().Id) + Path.DirectorySeparatorChar;
         internal static SimulatedHidDevice Board, Mcu7B12, Mcu7B16, B926;
+        /// <summary>The parts the start kept.</summary>
+        internal static List<PartItem> Kept;
         private static List<string> lines = null;
 
         /// <summary>
@@ -50,10 +54,12 @@ namespace MysticLight.Tests
                 CLEDParser.Reload();
                 AttachControllers();
                 NORMEDEX.App.Start();
+                Kept = CLEDParser.List_PartItem;
             }
             Class_INI.DirPath = Folder;
             Store();
             SimulatedHidBus.DetachAll();
+            Board = SimulatedHidBus.Attach(0x1462, 0x7B10);
             AttachControllers();
             NORMEDEX.App.Device_7B10.Init();
             NORMEDEX.App.Device_7B12.Init();
@@ -69,9 +75,9 @@ namespace MysticLight.Tests
             CLEDParser.Reload();
         }
 
+        /// <summary>The controllers beside the 7B10 (which the shipped device list gives the start).</summary>
         private static void AttachControllers()
         {
-            Board = SimulatedHidBus.Attach(0x1462, 0x7B10);
             Mcu7B12 = SimulatedHidBus.Attach(0x1462, 0x7B12);
             Mcu7B16 = SimulatedHidBus.Attach(0x1462, 0x7B16);
             B926 = SimulatedHidBus.Attach(0x1462, 0xB926);
@@ -125,6 +131,14 @@ namespace MysticLight.Tests
         public DeviceSideTests()
         {
             DeviceSide.Prepare();
+        }
+
+        [Fact]
+        public void StartKeepsThePartsOfTheShippedDevicesAndStartsTheBoardOled()
+        {
+            // The 7B10 and the GK70 of the shipped device list; the other keyboards, mice and the headset are absent.
+            Assert.Equal(new[] { "MS-7B10_1", DeviceSide.Card, "VID_0D22&PID_0B70" }, DeviceSide.Kept.Select(x => x.MainDevice).Distinct());
+            Assert.NotNull(NORMEDEX.App.oled_handler);
         }
 
         [Fact]
