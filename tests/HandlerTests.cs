@@ -126,6 +126,19 @@ namespace MysticLight.Tests
         }
 
         [Fact]
+        public void ApplyOfOneZoneOfTheFirstCardReachesThatCardAndZoneOnly()
+        {
+            Edit(DeviceSide.Part(DeviceSide.Card, "Front", 0), SyncData.EnumStyle.Breathing, 9, 8, 7);
+            Apply();
+
+            // Adapter 0, the front zone's LED (VGA_LED2 is 1), Breathing in its colour.
+            Assert.True(DeviceSide.WaitFor(() => CRegistry.GetKeyValue("SDK", "SettingInfo") == "0|" && Sent.Of("Class_NDA.NDA_SetIlluminationParmColor_RGB").Count > 0));
+            Thread.Sleep(200);
+            Assert.Equal(new[] { new object[] { 0, (int)SyncData.EnumStyle.Breathing, 1, 9, 8, 7 } },
+                Sent.Of("Class_NDA.NDA_SetIlluminationParmColor_RGB").Select(a => new[] { a[0], a[1], a[2], a[9], a[10], a[11] }));
+        }
+
+        [Fact]
         public void ApplyReachesThe7B12The7B16AndTheB926()
         {
             DeviceSide.Store("M01|MS-7B12|JRGB1|_7B12_WATER||_7B12_LED|Off,NoAnimation,Breathing|1|255,0,0|False|3,2|5,5|True||0||0|0",

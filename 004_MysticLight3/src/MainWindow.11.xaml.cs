@@ -246,7 +246,8 @@ namespace MysticLight3
         #region Start and close
         /// <summary>
         /// Builds the sync row from the part list that the device side's start has kept and read
-        /// (a button per device: its parts follow each other in the part list) and the profile
+        /// (a button per device: its parts follow each other in the part list; a graphics card is
+        /// told apart by its adapter, ExtendParameter1[1]) and the profile
         /// list, takes the saved groups of ML3.cfg and the all-sync values, and shows the first
         /// device.
         /// </summary>
@@ -256,7 +257,8 @@ namespace MysticLight3
             {
                 PartItem item = CLEDParser.List_PartItem[i];
                 int count = 1;
-                while (i + count < CLEDParser.List_PartItem.Count && CLEDParser.List_PartItem[i + count].MainDevice == item.MainDevice)
+                while (i + count < CLEDParser.List_PartItem.Count && CLEDParser.List_PartItem[i + count].MainDevice == item.MainDevice
+                    && (item.ItemType.IndexOf("V") < 0 || CLEDParser.List_PartItem[i + count].ExtendParameter1[1] == item.ExtendParameter1[1]))
                     count++;
                 StackButtonNameArray.Add(item.MainDevice + "|" + i.ToString() + "|" + count.ToString());
                 StringStyleArray.Add(ButtonStyle(item.ItemType));

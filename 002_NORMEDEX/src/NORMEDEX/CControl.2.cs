@@ -273,7 +273,7 @@ namespace NORMEDEX
                     if (item.ItemType == "S01")
                         NV_Style = style;
                     else if (item.ItemType.IndexOf("V") > -1)
-                        Class_NDA.NDA_SetIlluminationParmColor_RGB(item.ExtendParameter1[1], (int)style, 7, 0, 0, 4, 0, brightness, 0, r, g, b, true);
+                        Class_NDA.NDA_SetIlluminationParmColor_RGB(item.ExtendParameter1[1], (int)style, VgaLed(item), 0, 0, 4, 0, brightness, 0, r, g, b, true);
                     break;
             }
         }
@@ -314,6 +314,24 @@ namespace NORMEDEX
                     return (byte)(item.ShowName.IndexOf("1") > -1 ? PELRAVEL_7B10Led.Enum_LEDArea.JRAINBOW1 : PELRAVEL_7B10Led.Enum_LEDArea.JRAINBOW2);
             }
             return (byte)PELRAVEL_7B10Led.Enum_LEDArea.OnboardLED;
+        }
+
+        /// <summary>
+        /// The LEDs of a graphics-card part, as ResetItem selects them: a zone's own LED (VGA_LED1
+        /// is 2, VGA_LED2 is 1, VGA_LED3 is 4), or all three (7) for a part of several.
+        /// </summary>
+        private static int VgaLed(PartItem item)
+        {
+            if (item.DeviceName.Count == 1)
+            {
+                switch (item.DeviceName[0])
+                {
+                    case EnumDeviceName.VGA_LED1: return 2;
+                    case EnumDeviceName.VGA_LED2: return 1;
+                    case EnumDeviceName.VGA_LED3: return 4;
+                }
+            }
+            return 7;
         }
 
         /// <summary>
