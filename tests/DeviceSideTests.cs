@@ -58,6 +58,9 @@ namespace MysticLight.Tests
             }
             Class_INI.DirPath = Folder;
             Store();
+            // Parts that the last test left synced run their own style again: the device side
+            // sends them before the controllers are attached afresh.
+            Thread.Sleep(200);
             SimulatedHidBus.DetachAll();
             Board = SimulatedHidBus.Attach(0x1462, 0x7B10);
             AttachControllers();

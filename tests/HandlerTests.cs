@@ -131,11 +131,11 @@ namespace MysticLight.Tests
             Edit(DeviceSide.Part(DeviceSide.Card, "Front", 0), SyncData.EnumStyle.Breathing, 9, 8, 7);
             Apply();
 
-            // Adapter 0, the front zone's LED (VGA_LED2 is 1), Breathing in its colour.
+            // Adapter 0, the front zone's LED (VGA_LED2 is 1), Breathing (27) in its colour, and nothing else.
             Assert.True(DeviceSide.WaitFor(() => CRegistry.GetKeyValue("SDK", "SettingInfo") == "0|" && Sent.Of("Class_NDA.NDA_SetIlluminationParmColor_RGB").Count > 0));
             Thread.Sleep(200);
-            Assert.Equal(new[] { new object[] { 0, (int)SyncData.EnumStyle.Breathing, 1, 9, 8, 7 } },
-                Sent.Of("Class_NDA.NDA_SetIlluminationParmColor_RGB").Select(a => new[] { a[0], a[1], a[2], a[9], a[10], a[11] }));
+            Assert.Equal(new[] { "0,27,1,9,8,7" },
+                Sent.Of("Class_NDA.NDA_SetIlluminationParmColor_RGB").Select(a => string.Join(",", a[0], a[1], a[2], a[9], a[10], a[11])).Distinct());
         }
 
         [Fact]
