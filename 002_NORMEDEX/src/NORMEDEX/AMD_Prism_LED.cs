@@ -470,18 +470,24 @@ namespace NORMEDEX
 			//Breathing random
 			byte[] c0 = new byte[] { 0x00, PID_FAN, 0x2c, 0x01, 0x00, 0x06, 0x26, 0xa0, 0x03, 0xff, 0xff, 0xff, 0xff, 0xff, 0x00, 0x00, 0x00 };
 			Array.Copy(c0, control_packet, 17);
+			control_packet[6] = speed;
+			control_packet[10] = bright;//Brightness
 			isSucceeds &= Set_SendData(control_packet);
 			isSucceeds &= Get_ReceiveData(control_packet);
 			if (!isSucceeds) return false;
 
 			byte[] c1 = new byte[] { 0x00, PID_FAN, 0x2c, 0x01, 0x00, 0x05, 0x26, 0xa0, 0x03, 0xff, 0xff, 0xff, 0xff, 0xff, 0x00, 0x00, 0x00 };
 			Array.Copy(c1, control_packet, 17);
+			control_packet[6] = speed;
+			control_packet[10] = bright;//Brightness
 			isSucceeds &= Set_SendData(control_packet);
 			isSucceeds &= Get_ReceiveData(control_packet);
 			if (!isSucceeds) return false;
 
 			byte[] c2 = new byte[] { 0x00, PID_FAN, 0x2c, 0x01, 0x00, 0x01, 0x26, 0xa0, 0x03, 0xff, 0xff, 0xff, 0xff, 0xff, 0x00, 0x00, 0x00 };
 			Array.Copy(c2, control_packet, 17);
+			control_packet[6] = speed;
+			control_packet[10] = bright;//Brightness
 			isSucceeds &= Set_SendData(control_packet);
 			isSucceeds &= Get_ReceiveData(control_packet);
 			if (!isSucceeds) return false;
