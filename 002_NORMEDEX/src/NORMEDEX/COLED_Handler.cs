@@ -130,7 +130,7 @@ namespace NORMEDEX
             {
                 memo += App.manu + " ";
                 memo += App.ddrMaxWidth.Substring(App.ddrMaxWidth.IndexOf("(")) + " ";
-                memo += App.ddrSize.Substring(App.ddrMaxWidth.IndexOf("("));
+                memo += App.ddrSize.Substring(App.ddrSize.IndexOf("("));
 
                 // The parentheses around the extracted parts are removed before display.
                 memo = memo.Replace("(", "");
