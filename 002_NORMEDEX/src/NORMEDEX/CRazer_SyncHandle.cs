@@ -64,6 +64,7 @@ namespace NORMEDEX
         /// The poller and device threads read this flag, and the registry event callback writes it.
         /// </summary>
         bool bGameSense = false;
+        readonly object sdkLock = new object();
         int ledDevice = 0;
         /// <summary>
         /// The SDK is initialised before the poller thread starts, so the first GetColor call has a
@@ -124,21 +125,27 @@ namespace NORMEDEX
         }
 
         /// <summary>
-        /// Polls the SDK every delay ms for the whole life of the object, even while bGameSense is
-        /// false. SDK zone numbers are 1-based, so zone 1 lands in slot 0.
+        /// Polls the SDK every delay ms while bGameSense is true. SDK zone numbers are 1-based,
+        /// so zone 1 lands in slot 0.
         /// </summary>
         internal void IlluminationMonitor()
         {
             while (true)
             {
-                for (int i = 0; i < 5; i++)
+                lock (sdkLock)
                 {
-                    byte R, G, B;
-                    Razer.PELRAVEL_RZ_GetColor(i + 1, out R, out G, out B);
+                    if (bGameSense)
+                    {
+                        for (int i = 0; i < 5; i++)
+                        {
+                            byte R, G, B;
+                            Razer.PELRAVEL_RZ_GetColor(i + 1, out R, out G, out B);
 
-                    LED_R[i] = R;
-                    LED_G[i] = G;
-                    LED_B[i] = B;
+                            LED_R[i] = R;
+                            LED_G[i] = G;
+                            LED_B[i] = B;
+                        }
+                    }
                 }
                 Thread.Sleep(delay);
             }
@@ -813,8 +820,11 @@ namespace NORMEDEX
                         case "OFF":
                             // This is cleared first so the monitor threads stop writing before the
                             // SDK is uninitialised and the normal sync takes over again.
-                            bGameSense = false;
-                            Razer.PELRAVEL_RZ_UnInitial();
+                            lock (sdkLock)
+                            {
+                                bGameSense = false;
+                                Razer.PELRAVEL_RZ_UnInitial();
+                            }
                             Thread.Sleep(2000);
                             App.main_control.Running = true;
                             Thread.Sleep(2000);
