@@ -160,7 +160,7 @@ namespace NORMEDEX
                     Start = CLEDParser.List_PartItem.FindIndex(x => x.ItemType.IndexOf("M0") > -1);            
                     break;
                 case "MSI_VGA":
-                    Start = CLEDParser.List_PartItem.FindIndex(x => x.ItemType.IndexOf("V0") > -1); 
+                    Start = CLEDParser.List_PartItem.FindIndex(x => x.ItemType.IndexOf("V0") > -1 || x.ItemType.IndexOf("SV") > -1); 
                     break;
                 case "MSI_KEYBOARD":
                     Start = CLEDParser.List_PartItem.FindIndex(x => x.ItemType.IndexOf("T06") > -1 && x.ShowName.ToLower().IndexOf("msi") > -1);
@@ -255,7 +255,7 @@ namespace NORMEDEX
             }
             else
             {
-                Text = "102|";
+                return "102|";
             }
 
             return ("0|" + Text);
@@ -281,7 +281,7 @@ namespace NORMEDEX
             if (Start > -1)
                 Text = CLEDParser.List_PartItem[Start + index].RGBValue[0].ToString() + "," + CLEDParser.List_PartItem[Start + index].RGBValue[1].ToString() + "," + CLEDParser.List_PartItem[Start + index].RGBValue[2].ToString();
             else
-                Text = "102|";
+                return "102|";
 
             return ("0|" + Text);
 
@@ -307,7 +307,7 @@ namespace NORMEDEX
             if (Start > -1)
                 Text = CLEDParser.List_PartItem[Start + index].StyleText[CLEDParser.List_PartItem[Start + index].StyleSelectIndex];
             else
-                Text = "102|";
+                return "102|";
 
             return ("0|" + Text);
 
@@ -335,12 +335,12 @@ namespace NORMEDEX
                 // Brightness[0] holds the maximum and Brightness[1] the current level. A maximum
                 // of 0 means the item has no adjustable brightness.
                 if (CLEDParser.List_PartItem[Start + index].Brightness[0] == 0)
-                    Text = "103|";
+                    return "103|";
                 else
                     Text = CLEDParser.List_PartItem[Start + index].Brightness[0].ToString();
             }
             else
-                Text = "102|";
+                return "102|";
 
             return ("0|" + Text);
 
@@ -366,12 +366,12 @@ namespace NORMEDEX
             if (Start > -1)
             {
                 if (CLEDParser.List_PartItem[Start + index].Brightness[1] == 0)
-                    Text = "103|";
+                    return "103|";
                 else
                     Text = CLEDParser.List_PartItem[Start + index].Brightness[1].ToString();
             }
             else
-                Text = "102|";
+                return "102|";
 
             return ("0|" + Text);
 
@@ -399,12 +399,12 @@ namespace NORMEDEX
                 // Speed follows the same layout: Speed[0] is the maximum, Speed[1] is the current
                 // level, and 0 means not adjustable.
                 if (CLEDParser.List_PartItem[Start + index].Speed[0] == 0)
-                    Text = "103|";
+                    return "103|";
                 else
                     Text = CLEDParser.List_PartItem[Start + index].Speed[0].ToString();
             }
             else
-                Text = "102|";
+                return "102|";
 
             return ("0|" + Text);
 
@@ -430,12 +430,12 @@ namespace NORMEDEX
             if (Start > -1)
             {
                 if (CLEDParser.List_PartItem[Start + index].Speed[1] == 0)
-                    Text = "103|";
+                    return "103|";
                 else
                     Text = CLEDParser.List_PartItem[Start + index].Speed[1].ToString();
             }
             else
-                Text = "102|";
+                return "102|";
 
             return ("0|" + Text);
 
@@ -882,10 +882,10 @@ namespace NORMEDEX
                                 // effect apply and save, because they drive the device directly.
                                 if (!(Func == EnumSDK_Function.Set_Device_Style && text_ary[2] == "Direct Lighting Control"))
                                 {
-                                    // The device index from the request is used as the focus
-                                    // index, so it is taken as an index into the same list the app
-                                    // applies effects to.
-                                    ScriptIndex = Convert.ToInt32(text_ary[1]);
+                                    // The device index from the request is offset by the start of
+                                    // its type, so the focus index points into the same list the
+                                    // app applies effects to.
+                                    ScriptIndex = GetTStart(text_ary[0]) + Convert.ToInt32(text_ary[1]);
 
                                     App.List_FocusIndex.Clear();
                                     App.List_FocusIndex.Add(ScriptIndex);
