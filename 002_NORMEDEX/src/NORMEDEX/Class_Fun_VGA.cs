@@ -857,8 +857,8 @@ namespace NORMEDEX
 
         /// <summary>
         /// This is the only lighting call that reports a result. NVIDIA always counts as success,
-        /// and otherwise the AMD backend is called without a null or init check, so it throws when
-        /// no AMD backend exists.
+        /// otherwise the AMD backend result is returned, and false when no initialised backend
+        /// exists.
         /// </summary>
         public bool Set_IlluminationGTX2Color_RGB(int cmd, int led1, int led2, int ontime = 0, int offtime = 0, int time = 4, int darktime = 0, int bright = 0, int r = (int)32, int g = (int)32, int b = (int)32, bool One = false)
         {
@@ -867,8 +867,10 @@ namespace NORMEDEX
                 NDA_FN.Set_IlluminationGTX2Color_RGB(cmd, led1, led2, ontime, offtime, time, darktime, bright, r / 8 + 1, g / 8 + 1, b / 8 + 1, One);
                 return true;
             }
-            else
+            else if (Init_VGA_AMD_Status && ADL_FN != null)
                 return ADL_FN.Set_IlluminationGTX2Color_RGB(cmd, led1, led2, ontime, offtime, time, darktime, bright, r / 8 + 1, g / 8 + 1, b / 8 + 1, One);
+            else
+                return false;
         }
 
         public void Set_IlluminationGTX2Color_Music(int led, int bright, int r, int g, int b)
