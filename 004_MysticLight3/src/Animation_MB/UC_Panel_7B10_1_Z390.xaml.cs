@@ -125,7 +125,7 @@ namespace MysticLight3.Animation_MB
                     // raises Checked again. This guard keeps the stored index and skips the
                     // callback, so the index is not overwritten with 5 and the callback is not
                     // re-entered.
-                    if (App.iCheckedCallBackIndex > 5)
+                    if (App.iCheckedCallBackIndex > 5 && App.iCheckedCallBackIndex <= 8)
                         break;
                     App.iCheckedCallBackIndex = 5;
                     CheckedCallback();
@@ -365,7 +365,7 @@ namespace MysticLight3.Animation_MB
                                 Array_Storyboard[i].Begin();
                         }
                     }
-                    else
+                    else if (In_Area > -1)
                     {
                         switch (In_Area)
                         {
@@ -400,6 +400,11 @@ namespace MysticLight3.Animation_MB
                     // Marks the board as animated so that the next Lighting or Style selection
                     // stops these storyboards and resets the board paths first. Slot 0 holds the
                     // whole-board storyboard, keyed by the bare name.
+                    for (int i = 0; i < Array_Storyboard.Length; i++)
+                    {
+                        if (Array_Storyboard[i] != null)
+                            Array_Storyboard[i].Stop();
+                    }
                     Animations = true;
                     Animation1.Visibility = Visibility.Visible;
                     Animation2.Visibility = Visibility.Visible;
