@@ -141,7 +141,7 @@ namespace MysticLight3.Animation_MB
                     // Checking this radio from SetCheckedStyle for an index of 9–11 raises Checked
                     // again. Without this guard that index would be overwritten with 8 and
                     // CheckedCallback would run a second time.
-                    if (App.iCheckedCallBackIndex > 8) break;
+                    if (App.iCheckedCallBackIndex > 8 && App.iCheckedCallBackIndex <= 11) break;
                     App.iCheckedCallBackIndex = 8;
                     CheckedCallback();
                     break;
@@ -380,7 +380,7 @@ namespace MysticLight3.Animation_MB
                         }
                         return;
                     }
-                    else
+                    else if (In_Area > -1)
                     {
                         switch (In_Area)
                         {
@@ -437,6 +437,11 @@ namespace MysticLight3.Animation_MB
                     // call then stops every storyboard and resets the paths before applying its
                     // own effect. In_AllArea and In_Area are ignored here, and the storyboard
                     // always goes into slot 0.
+                    for (int i = 0; i < Array_Storyboard.Length; i++)
+                    {
+                        if (Array_Storyboard[i] != null)
+                            Array_Storyboard[i].Stop();
+                    }
                     Animations = true;
                     Array_Storyboard[0] = TryFindResource(ItemStylesName[In_StyleIndex]) as Storyboard;
                     if (Array_Storyboard[0] != null)
