@@ -123,9 +123,9 @@ namespace MysticLight3.Animation_MB
                     CheckedCallback();
                     break;
                 case "JCORSAIR":
-                    // An index above 4 that is already set is kept. CheckedCallback then runs only
-                    // when the index is 4 or lower.
-                    if (App.iCheckedCallBackIndex <= 4)
+                    // An index from 5 to 7 that is already set is kept. CheckedCallback then runs only
+                    // when the index is 4 or lower, or above 7.
+                    if (App.iCheckedCallBackIndex <= 4 || App.iCheckedCallBackIndex > 7)
                     {
                         App.iCheckedCallBackIndex = 4;
                         CheckedCallback();
@@ -396,10 +396,13 @@ namespace MysticLight3.Animation_MB
                         // Storyboards are looked up as name + "_" + area, e.g.
                         // "Animations_Lighting_1" for area 1. One that is not found is left null
                         // and skipped.
-                        Array_Storyboard[In_Area] = TryFindResource(ItemStylesName[In_StyleIndex] + "_" + In_Area.ToString()) as Storyboard;
-                        if (Array_Storyboard[In_Area] != null)
+                        if (In_Area > -1)
                         {
-                            Array_Storyboard[In_Area].Begin();
+                            Array_Storyboard[In_Area] = TryFindResource(ItemStylesName[In_StyleIndex] + "_" + In_Area.ToString()) as Storyboard;
+                            if (Array_Storyboard[In_Area] != null)
+                            {
+                                Array_Storyboard[In_Area].Begin();
+                            }
                         }
                     }
                 }
@@ -419,6 +422,13 @@ namespace MysticLight3.Animation_MB
                     // Setting Animations makes the next call stop every stored storyboard and
                     // reset the three paths before applying its own effect. The storyboard goes
                     // into slot 0 so that cleanup reaches it.
+                    for (int i = 0; i < Array_Storyboard.Length; i++)
+                    {
+                        if (Array_Storyboard[i] != null)
+                        {
+                            Array_Storyboard[i].Stop();
+                        }
+                    }
                     Animations = true;
                     Animation.Visibility = Visibility.Collapsed;
                     Array_Storyboard[0] = TryFindResource(ItemStylesName[In_StyleIndex]) as Storyboard;
