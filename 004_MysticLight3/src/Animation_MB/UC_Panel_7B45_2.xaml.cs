@@ -147,9 +147,8 @@ namespace MysticLight3.Animation_MB {
                 case "JCORSAIR_STRIP":
                 // SetCheckedStyle sets listRadio[6].IsChecked, which raises this event again. When
                 // the stored index is 7 to 9, this guard keeps that value and skips the callback,
-                // so an index above 6 survives the round trip. It also means a click on
-                // JCORSAIR_STRIP does nothing while the index is above 6.
-                if (App.iCheckedCallBackIndex > 6)
+                // so an index from 7 to 9 survives the round trip.
+                if (App.iCheckedCallBackIndex > 6 && App.iCheckedCallBackIndex <= 9)
                     break;
                 App.iCheckedCallBackIndex = 6;
                 CheckedCallback();
@@ -384,7 +383,7 @@ namespace MysticLight3.Animation_MB {
                                 Array_Storyboard[i].Begin();
                         }
                     }
-                    else {
+                    else if (In_Area > -1) {
                         // Area to paths: 0 is Path6, 1 is Path1, 2 is Path7 to Path10, 3 is Path2
                         // to Path5, 4 is Path_extend. Only the chosen area's paths get Tag "Stop"
                         // here.
