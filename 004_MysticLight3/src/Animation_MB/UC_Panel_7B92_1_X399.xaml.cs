@@ -127,9 +127,9 @@ namespace MysticLight3.Animation_MB
                     
                 case "JCORSAIR_STRIP":
                     // SetCheckedStyle checks this button for indices 6 to 9, which raises Checked
-                    // again. This guard keeps an index above 6 as it is and skips a second
-                    // CheckedCallback. An index of 6 or lower becomes 6 and is reported.
-                    if(App.iCheckedCallBackIndex <= 6)
+                    // again. This guard keeps an index of 7 to 9 as it is and skips a second
+                    // CheckedCallback. Any other index becomes 6 and is reported.
+                    if(App.iCheckedCallBackIndex <= 6 || App.iCheckedCallBackIndex > 9)
                     {
                         App.iCheckedCallBackIndex = 6;
                         CheckedCallback();
@@ -411,7 +411,7 @@ namespace MysticLight3.Animation_MB
                         }
 
                     }
-                    else
+                    else if (In_Area > -1)
                     {
                         // The chosen area's paths are tagged "Stop" and stay so while its
                         // storyboard runs.
@@ -457,6 +457,8 @@ namespace MysticLight3.Animation_MB
                         // Slot 0 is reused for the whole-board storyboard. Animations makes the
                         // next effect stop it first.
                         Animations = true;
+                        if (Array_Storyboard[0] != null)
+                            Array_Storyboard[0].Stop();
                         Array_Storyboard[0] = TryFindResource(ItemStylesName[In_StyleIndex]) as Storyboard;
                         if (Array_Storyboard[0] != null)
                             Array_Storyboard[0].Begin();
