@@ -78,7 +78,7 @@ namespace MysticLight3.Animation_MB
 			}
 			if (name == "JCORSAIR_STRIP")
 			{
-				if (App.iCheckedCallBackIndex <= 5)
+				if (App.iCheckedCallBackIndex <= 5 || App.iCheckedCallBackIndex > 8)
 				{
 					App.iCheckedCallBackIndex = 5;
 					this.CheckedCallback();
@@ -320,6 +320,7 @@ namespace MysticLight3.Animation_MB
 						}
 						return;
 					}
+					if (In_Area < 0) return;
 					int num = In_Area;
 					if (num != 0)
 					{
@@ -358,6 +359,13 @@ namespace MysticLight3.Animation_MB
 							}
 						}
 						return;
+					}
+					for (int i = 0; i < this.Array_Storyboard.Length; i++)
+					{
+						if (this.Array_Storyboard[i] != null)
+						{
+							this.Array_Storyboard[i].Stop();
+						}
 					}
 					this.Animations = true;
 					this.Animation.Visibility = Visibility.Visible;
