@@ -141,7 +141,7 @@ namespace MysticLight3.Animation_MB
                     // SetCheckedStyle folds indices 10 to 12 onto the last button, and checking it
                     // raises this event. Skipping here keeps the 10 to 12 index instead of
                     // overwriting it with 9, and avoids calling CheckedCallback again.
-                    if (App.iCheckedCallBackIndex > 9)
+                    if (App.iCheckedCallBackIndex > 9 && App.iCheckedCallBackIndex <= 12)
                     {
                         break;
                     }
@@ -418,7 +418,7 @@ namespace MysticLight3.Animation_MB
                             }
                         }
                     }
-                    else
+                    else if (In_Area > -1)
                     {
                         // The target path's Tag goes to "Stop" and is not set back to "Start" in
                         // this branch.
