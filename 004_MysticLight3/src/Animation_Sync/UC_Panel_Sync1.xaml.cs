@@ -12,10 +12,10 @@ namespace MysticLight3.Animation_Sync
     public partial class UC_Panel_Sync1 : UserControl
     {
         /// <summary>
-        /// Seven slots. Codes not listed below, such as "M01" or "T09", fall through the switch and
+        /// Eight slots. Codes not listed below, such as "M01" or "T09", fall through the switch and
         /// only sleep.
         /// </summary>
-        Storyboard[] Array_Storyboard = new Storyboard[7];
+        Storyboard[] Array_Storyboard = new Storyboard[8];
         int SleepTime = 10;
         public UC_Panel_Sync1()
         {
@@ -78,10 +78,10 @@ namespace MysticLight3.Animation_Sync
                     }
                     break;
                 case ("T06"):
-                    Array_Storyboard[1] = TryFindResource("Animations_Rainbow_keyboard") as Storyboard;
-                    if (Array_Storyboard[1] != null)
+                    Array_Storyboard[7] = TryFindResource("Animations_Rainbow_keyboard") as Storyboard;
+                    if (Array_Storyboard[7] != null)
                     {
-                        Array_Storyboard[1].Begin();
+                        Array_Storyboard[7].Begin();
                     }
                     break;
                 case ("T07"):
