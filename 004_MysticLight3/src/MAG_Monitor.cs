@@ -100,7 +100,7 @@ namespace MysticLight3
                     if (res == 1 && model >= 50 && model <= 54)
                     {
                         DeviceCount++;
-                        Devices_Array[i] = deviceData;
+                        Devices_Array[DeviceCount - 1] = deviceData;
                         Result = true;
                     }
                 }
