@@ -376,7 +376,7 @@ namespace MysticLight3
                             for (int index = 1; index <= CLEDParser.List_PartItem[item[count]].DeviceName.Count; index++)
                             {
                                 CLEDParser.List_PartItem[item[count] + index].LEDEffect = false;
-                                List_SwitchIndex = List_SwitchIndex + CLEDParser.List_PartItem[item[count]].Index.ToString() + ",";
+                                List_SwitchIndex = List_SwitchIndex + CLEDParser.List_PartItem[item[count] + index].Index.ToString() + ",";
                             }
                         }
                     }
