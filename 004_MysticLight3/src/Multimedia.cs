@@ -518,6 +518,7 @@ namespace MysticLight3
             command[1] = 0x83;
             HID_Basic.SetFeature(single, command, 8L);
             System.Threading.Thread.Sleep(100);
+            GK50_profile_data = new byte[1032];
             GK50_profile_data[0] = 0x08;
             GK50_profile_data[1] = 0x83;
             HID_Basic.GetFeature(dataHandle, GK50_profile_data, 1032L);
