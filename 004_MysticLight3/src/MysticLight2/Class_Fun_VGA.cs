@@ -861,7 +861,7 @@ namespace MysticLight2
 
         /// <summary>
         /// NVIDIA takes precedence and always reports success. Otherwise the result comes straight
-        /// from ADL_FN, which is not checked for null or initialisation here.
+        /// from ADL_FN when it exists and is initialised, and is false when it is not.
         /// </summary>
         public bool Set_IlluminationGTX2Color_RGB(int cmd, int led1, int led2, int ontime = 0, int offtime = 0, int time = 4, int darktime = 0, int bright = 0, int r = 32, int g = 32, int b = 32, bool One = false)
         {
@@ -870,7 +870,11 @@ namespace MysticLight2
                 NDA_FN.Set_IlluminationGTX2Color_RGB(cmd, led1, led2, ontime, offtime, time, darktime, bright, r / 8 + 1, g / 8 + 1, b / 8 + 1, One);
                 return true;
             }
-            return ADL_FN.Set_IlluminationGTX2Color_RGB(cmd, led1, led2, ontime, offtime, time, darktime, bright, r / 8 + 1, g / 8 + 1, b / 8 + 1, One);
+            if (Init_VGA_AMD_Status && ADL_FN != null)
+            {
+                return ADL_FN.Set_IlluminationGTX2Color_RGB(cmd, led1, led2, ontime, offtime, time, darktime, bright, r / 8 + 1, g / 8 + 1, b / 8 + 1, One);
+            }
+            return false;
         }
 
         public void Set_IlluminationGTX2Color_Music(int led, int bright, int r, int g, int b)
