@@ -42,8 +42,8 @@ namespace MysticLight2
         public void SetStyleEffect(Boolean In_AllArea, int In_Area, int In_StyleIndex, Byte[] In_ColorValue)
         {
             // Only the areas 0..4 can index Array_Storyboard and the switch cases. A negative area
-            // is let through here, and only the In_Area > -1 check in the general branch filters
-            // it.
+            // is let through here, and only the checks in the general branch and the single-area
+            // Lighting branch filter it.
             if (In_Area > 4) return;
 
             // Stop every running storyboard before anything else, so the old animation does not
@@ -151,6 +151,7 @@ namespace MysticLight2
                         }
 
                        
+                        if (In_Area < 0) return;
                         Array_Storyboard[In_Area] = (TryFindResource(ItemStylesName[In_StyleIndex] + "_" + In_Area) as Storyboard);
                         if (Array_Storyboard[In_Area] != null)
                         {
