@@ -317,8 +317,8 @@ namespace MysticLight2
                                                     pathColor_MouseLeftButtonUp(listColor[App.main_window.iColorSelect == 0 ? 1 : App.main_window.iColorSelect], null);
                                             }
                                             // This call runs after every branch of the LEDGC51
-                                            // case, including the "Front" one.
-                                            ColorPaletteEnable(true);
+                                            // case and keeps the palette off for "Front" areas.
+                                            ColorPaletteEnable(tempList[ComboBox_Aera.SelectedIndex].ShowName.IndexOf("Front") == -1);
                                             break;
                                         }
                                     case EnumChipest.LEDGC32:
