@@ -237,10 +237,9 @@ namespace MysticLight2
                     App.listColorPart[i].Color[0] = 255;
                     App.listColorPart[i].Color[1] = 0;
                     App.listColorPart[i].Color[2] = 0;
-                    // Swatch brushes are repainted only in rainbow mode and only for solid slots;
-                    // otherwise only the stored colours change and the swatches keep their old
-                    // fill.
-                    if(bRainbowColor && i != 0)
+                    // Swatch brushes are repainted for every solid slot; in rainbow mode slot 0
+                    // keeps the rainbow image.
+                    if(!bRainbowColor || i != 0)
                         listColor[i].Fill = new SolidColorBrush(Color.FromRgb(255, 0, 0));
                 }
 
