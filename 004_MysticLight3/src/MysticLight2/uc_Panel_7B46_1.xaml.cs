@@ -57,8 +57,8 @@ namespace MysticLight2
         public void SetStyleEffect(Boolean In_AllArea, int In_Area, int In_StyleIndex, byte[] In_ColorValue)
         {
             // Zone indexes above 6 are dropped before anything is stopped. Negative indexes pass
-            // this check. They reach the per-zone Lighting branch as an array index, while the
-            // style path simply does nothing for them.
+            // this check. The per-zone Lighting branch and the style path simply do nothing for
+            // them.
             if (In_Area > 6)
                 return;
 
@@ -143,7 +143,7 @@ namespace MysticLight2
                             }
                         }
                     }
-                    else
+                    else if (In_Area > -1)
                     {
                         // The zone index maps to paths in this order: 0 to 3 are AUD1 to AUD4, 4
                         // is BOT, 5 is logo, 6 is extend. The other zone switch below follows the
