@@ -874,9 +874,13 @@ namespace MysticLight3
             {
                 mSpeed = (int)Enum_Speed.High;
             }
-            if (Brightness > (int)Enum_Brightness.Level_100)
+            if (Brightness >= (int)Enum_Brightness.Level_100)
             {
-                mBrightness = (int)Enum_Brightness.Level_100;
+                mBrightness = (int)Enum_Brightness.Level_90 + 1;
+            }
+            else if (Brightness > 0x1F)
+            {
+                mBrightness = 0x1F;
             }
             if (ColorSelection > (int)Enum_ColorSelection.UserDefined)
             {
