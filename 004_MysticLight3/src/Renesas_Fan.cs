@@ -77,14 +77,14 @@ namespace MysticLight3
             // Every Init rescans WMI and rebuilds both ID lists. Indexes used here therefore
             // follow the order of the current scan, not of any earlier one.
             TestConnectAndSetArray();
-            // A single device is opened only when its number is from 1 to 254 and smaller than the
+            // A single device is opened only when its number is from 0 to 254 and smaller than the
             // number of matching ports found by the scan just above. Any other number, except 255,
             // ends in OpenDeviceFail.
-            if ((DeviceCount > 0) && (DeviceID_List.Count > deviceNumber) && ((deviceNumber > 0) && deviceNumber < 255))
+            if ((DeviceCount > 0) && (DeviceID_List.Count > deviceNumber) && ((deviceNumber >= 0) && deviceNumber < 255))
             {
-                // The port name is looked up at deviceNumber - 1, while the open port is stored in
+                // The port name is looked up at deviceNumber, and the open port is stored in
                 // slot deviceNumber.
-                SerialPort serialPort = new SerialPort(DeviceID_List[deviceNumber - 1], BaudRate);
+                SerialPort serialPort = new SerialPort(DeviceID_List[deviceNumber], BaudRate);
 
                 try
                 {
