@@ -184,9 +184,10 @@ namespace MysticLight3
                 // order.
                 CRegistry.SetKeyValue("LED", "OLED_Function", "Set", RegistryValueKind.String);
 
-                // A new thread is created on each Apply. It is a foreground thread and runs until
-                // Interrupt reaches it.
+                // A new thread is created on each Apply. It is a background thread and runs until
+                // Interrupt reaches it or the application exits.
                 Thread_ShowHW = new Thread(ThreadStart_ShowHW);
+                Thread_ShowHW.IsBackground = true;
                 Thread_ShowHW.Start();
             }
             else
@@ -215,15 +216,23 @@ namespace MysticLight3
             {
             gif_num = 0;
             bGif_Start = false;   
+            bool bAnyGif = false;
             // Steps through slots 0 to 3 and wraps. A slot that started a GIF holds it for 5
-            // seconds; an unchecked slot is passed over with no pause.
+            // seconds; an unchecked slot is passed over with no pause. A full round that started
+            // no GIF waits 5 seconds before the next round.
             while (true)
             {
                     this.Dispatcher.Invoke(new Show_HW(ShowHWGIF));
                     if (bGif_Start)  Thread.Sleep(5000);
+                    if (bGif_Start) bAnyGif = true;
                     bGif_Start = false;
                     gif_num++;
-                    if (gif_num >= 4) gif_num = 0;
+                    if (gif_num >= 4)
+                    {
+                        gif_num = 0;
+                        if (!bAnyGif) Thread.Sleep(5000);
+                        bAnyGif = false;
+                    }
                 }
             }
             catch
