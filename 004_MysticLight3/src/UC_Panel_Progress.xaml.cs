@@ -33,8 +33,14 @@ namespace MysticLight3
             BinFileLenth = 0;
             UpdateIndex = 0;
 
+            if (Thread_UPLOAD != null)
+            {
+                Thread_UPLOAD.Abort();
+            }
+
             ThreadStart_UPLOAD = new ThreadStart(TimerUpload);
             Thread_UPLOAD = new Thread(ThreadStart_UPLOAD);
+            Thread_UPLOAD.IsBackground = true;
             Thread_UPLOAD.Start();
         }
 
