@@ -177,8 +177,9 @@ namespace MysticLight3
                 CRegistry.SetKeyValue("LED", "VGA_OLED_Function", "Set", Microsoft.Win32.RegistryValueKind.String);
 
                 // A new thread is started on every Apply. It loops until interrupted, and it is a
-                // foreground thread.
+                // background thread.
                 Thread_ShowHW = new Thread(ThreadStart_ShowHW);
+                Thread_ShowHW.IsBackground = true;
                 Thread_ShowHW.Start();
             }
             else if (rdbDisable.IsChecked == true)
@@ -196,7 +197,8 @@ namespace MysticLight3
 
         /// <summary>
         /// Cycles through the seven preview slots. A checked slot is shown for 5 s, or 12 s for the
-        /// temperature animation. An unchecked slot is passed over without sleeping.
+        /// temperature animation. An unchecked slot is passed over without sleeping; a full round
+        /// that showed nothing waits 5 s before the next round.
         /// </summary>
         private void TimerShowHW()
         {
@@ -204,6 +206,7 @@ namespace MysticLight3
             {
                 gif_num = 0;
                 bGif_Start = false;
+                bool bAnyGif = false;
                 while (true)
                 {
                     // Invoke is synchronous, so ShowHWGIF has already set bGif_Start and bLonger
@@ -212,6 +215,7 @@ namespace MysticLight3
 
                     if (bGif_Start == true)
                     {
+                        bAnyGif = true;
                         if (bLonger == true)
                         {
                             Thread.Sleep(12000);
@@ -229,6 +233,8 @@ namespace MysticLight3
                     if (gif_num >= 7)
                     {
                         gif_num = 0;
+                        if (!bAnyGif) Thread.Sleep(5000);
+                        bAnyGif = false;
                     }
                 }
                 
