@@ -192,6 +192,7 @@ namespace MysticLight3
         {
             ThreadStart_Monitor = new ThreadStart(TimerMonitor);
             Thread_Monitor = new Thread(ThreadStart_Monitor);
+            Thread_Monitor.IsBackground = true;
             Thread_Monitor.Start();
             SetAnimation();
         }
