@@ -48,6 +48,12 @@ namespace MysticLight.Tests
             Assert.Equal(new byte[] { 2, 10, 20, 30, 0x80 | 0x16, 40, 50, 60 }, report.Skip(74).Take(8));
             Assert.Equal(new byte[] { 25, 1, 2, 3, 0x04, 4, 5, 6, 0x00 }, report.Skip(174).Take(9));
             Assert.Equal(1, report[184]);
+
+            // Full brightness is level 10 in the five bits above the speed, and leaves bit 7 alone.
+            board.Set_StyleSetting((byte)PELRAVEL_7B10Led.Enum_LEDArea.JRGB1, (byte)PELRAVEL_7B10Led.Enum_LightingMode.Breathing,
+                (byte)PELRAVEL_7B10Led.Enum_Speed.High, (byte)PELRAVEL_7B10Led.Enum_Brightness.Level_100, (byte)PELRAVEL_7B10Led.Enum_ColorSelection.UserDefined);
+            Assert.True(board.Set_SendLedSetting(true));
+            Assert.Equal((10 << 2) | 2, device.FeatureReports[0x52][5] & 0xFF);
         }
 
         [Fact]
@@ -177,6 +183,25 @@ namespace MysticLight.Tests
             Assert.Equal(new byte[] { 1, 10, 20, 30, 1, 80, 10, 20, 30, 0 }, report.Skip(12).Take(10));
             Assert.Equal(Enumerable.Repeat(new byte[] { 10, 20, 30 }, 18).SelectMany(c => c), report.Skip(23).Take(54));
             Assert.Equal(0, report[77]);
+        }
+
+        [Fact]
+        public void MagMonitorSkipsADeviceOfAnotherModelAndDrivesTheOneItKept()
+        {
+            var other = SimulatedHidBus.Attach(MAG_Monitor.VID_PELRAVEL_MLC, MAG_Monitor.PID_PELRAVEL_MLC, 1);
+            other.InputReports.Enqueue(new byte[] { 0x01, 0xB4, 1, 0, 0, 0 });
+            other.InputReports.Enqueue(new byte[] { 0x01, 0, 0, 0, 0, 0, 0, 0, 0, 0, 49 });
+            var device = SimulatedHidBus.Attach(MAG_Monitor.VID_PELRAVEL_MLC, MAG_Monitor.PID_PELRAVEL_MLC, 2);
+            device.InputReports.Enqueue(new byte[] { 0x01, 0xB4, 2, 0, 0, 0 });
+            device.InputReports.Enqueue(new byte[] { 0x01, 0, 0, 0, 0, 0, 0, 0, 0, 0, 50 });
+            var monitor = new MAG_Monitor();
+            Assert.True(monitor.Init());
+            Assert.Equal(1, monitor.DeviceCount);
+            Assert.Equal(2, monitor.Devices_Array[0].ID);
+
+            Assert.True(monitor.Set_SyncStatic(10, 20, 30, 80));
+            Assert.True(device.FeatureReports.ContainsKey(0x71));
+            Assert.False(other.FeatureReports.ContainsKey(0x71));
         }
 
         [Fact]

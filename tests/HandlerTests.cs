@@ -47,6 +47,12 @@ namespace MysticLight.Tests
             Assert.Equal(new byte[] { 0, 0, 255 }, CLEDParser.Load()[0].RGBValue);
 
             Assert.Equal("0|0,0,255", Sdk("12|MSI_MB,0"));
+            // The device index counts within its type: graphics item 1 is the first card's back zone (LED 2).
+            Sent.Clear();
+            Assert.Equal("0|", Sdk("20|MSI_VGA,1,9,8,7"));
+            Assert.Contains("0,2,9,8,7", Sent.Of("Class_NDA.NDA_SetIlluminationParmColor_RGB").Select(a => string.Join(",", a[0], a[2], a[9], a[10], a[11])));
+            // A graphics card has no speed to set: an error, not a success.
+            Assert.Equal("103|", Sdk("16|MSI_VGA,0"));
             Assert.Equal("102|", Sdk("20|MSI_FAN,0,1,2,3"));
             Assert.Equal("101|", Sdk("20|MSI_MB"));
         }
