@@ -788,7 +788,7 @@ namespace NORMEDEX
                 ADL_FN.Set_IlluminationAll(cmd, led1, led2, ontime, offtime, chgtime, darktime, duty, One);
         }
 
-        public void Set_IlluminationAllColor_RGB(int cmd, int led1, int led2, int ontime = 0, int offtime = 0, int time = 4, int darktime = 0, int bright = 0, int r = (int)32, int g = (int)32, int b = (int)32, bool One = false)
+        public void Set_IlluminationAllColor_RGB(int cmd, int led1, int led2, int ontime = 0, int offtime = 0, int time = 4, int darktime = 0, int bright = 0, int r = 32, int g = 32, int b = 32, bool One = false)
         {
             if (Init_VGA_NVIDIA_Status && NDA_FN != null)
                 NDA_FN.Set_IlluminationAllColor_RGB(cmd, led1, led2, ontime, offtime, time, darktime, bright, r / 8 + 1, g / 8 + 1, b / 8 + 1, One);
@@ -825,7 +825,7 @@ namespace NORMEDEX
         }
 
 
-        public void Set_IlluminationGTX1Color_RGB(int cmd, int led1, int led2, int ontime = 0, int offtime = 0, int time = 4, int darktime = 0, int bright = 0, int r = (int)32, int g = (int)32, int b = (int)32, bool One = false)
+        public void Set_IlluminationGTX1Color_RGB(int cmd, int led1, int led2, int ontime = 0, int offtime = 0, int time = 4, int darktime = 0, int bright = 0, int r = 32, int g = 32, int b = 32, bool One = false)
         {
             if (Init_VGA_NVIDIA_Status && NDA_FN != null)
                 NDA_FN.Set_IlluminationGTX1Color_RGB(cmd, led1, led2, ontime, offtime, time, darktime, bright, r / 8 + 1, g / 8 + 1, b / 8 + 1, One);
@@ -860,7 +860,7 @@ namespace NORMEDEX
         /// otherwise the AMD backend result is returned, and false when no initialised backend
         /// exists.
         /// </summary>
-        public bool Set_IlluminationGTX2Color_RGB(int cmd, int led1, int led2, int ontime = 0, int offtime = 0, int time = 4, int darktime = 0, int bright = 0, int r = (int)32, int g = (int)32, int b = (int)32, bool One = false)
+        public bool Set_IlluminationGTX2Color_RGB(int cmd, int led1, int led2, int ontime = 0, int offtime = 0, int time = 4, int darktime = 0, int bright = 0, int r = 32, int g = 32, int b = 32, bool One = false)
         {
             if (Init_VGA_NVIDIA_Status && NDA_FN != null)
             {
