@@ -214,8 +214,8 @@ namespace MysticLight3.Animation_VGA
                 // The pause runs once for both paths, after both are marked Stop.
                 Thread.Sleep(SleepTime);
 
-                Path1.Fill = new SolidColorBrush(Color.FromArgb(255, 255, 0, 0));
-                Path2.Fill = new SolidColorBrush(Color.FromArgb(255, 255, 0, 0));
+                Path1.Fill = new SolidColorBrush(Color.FromArgb(255, In_ColorValue[0], In_ColorValue[1], In_ColorValue[2]));
+                Path2.Fill = new SolidColorBrush(Color.FromArgb(255, In_ColorValue[0], In_ColorValue[1], In_ColorValue[2]));
 
                 if (StyleResource != null)
                 {
@@ -231,7 +231,7 @@ namespace MysticLight3.Animation_VGA
                 switch (In_Area)
                 {
                     case 1:
-                        Path1.Fill = new SolidColorBrush(Color.FromArgb(255, 255, 0, 0));
+                        Path1.Fill = new SolidColorBrush(Color.FromArgb(255, In_ColorValue[0], In_ColorValue[1], In_ColorValue[2]));
                         // In a single-area update, the path is marked Stop, paused and restarted
                         // only when a style was found. Otherwise only its Fill changes.
                         if (StyleResource != null)
@@ -243,7 +243,7 @@ namespace MysticLight3.Animation_VGA
                         }
                         break;
                     case 2:
-                        Path2.Fill = new SolidColorBrush(Color.FromArgb(255, 255, 0, 0));
+                        Path2.Fill = new SolidColorBrush(Color.FromArgb(255, In_ColorValue[0], In_ColorValue[1], In_ColorValue[2]));
                         if (StyleResource != null)
                         {
                             Path2.Tag = "Stop";
